@@ -1,0 +1,34 @@
+namespace SymeNix.SharedEntities.Statistiche
+{
+  /// <summary>
+  /// Values are implicit from zero, so new tables must go at the end.
+  /// </summary>
+  public enum Tabelle
+  {
+    ANAGRAFICA = 0,
+    COMPLICANZE,
+    CLASSIFICAZIONI,
+    FARMACI,
+    ESAMISTRUMENTALI,
+    ANAMNESIFAMILIARE,
+    ANAMNESIREMOTA,
+    PRINCIPIOATTIVO,
+    FARMACIDIABETE,
+    ARCHIVIOMATERIALI,
+    ARCHIVIOMATERIALICAT,
+    TIPITRATTAMENTOIPO,
+    ANAMNESIDIABETOLOGICA,
+    PRESCRIZIONEDIETETICA,
+    ESAMI,
+    STILIDIVITA,
+    INIZIOTERAPIADIAB,
+    PROTOCOLLO,
+    IPOGLICEMIA,
+    TARIFFARIO,
+    ARTIINFERIORI,
+    EVENTOFARMACI,
+    FARMACIATC,
+    ANAMNESIFISIOLOGICA,
+    EVENTI,
+  }
+}
