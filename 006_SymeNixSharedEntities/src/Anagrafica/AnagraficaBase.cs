@@ -2,9 +2,6 @@
 
 using System;
 
-using SymeNix.Core.Extensions;
-using SymeNix.Core.Serialization;
-using SymeNix.Core.Exceptions;
 
 #endregion
 

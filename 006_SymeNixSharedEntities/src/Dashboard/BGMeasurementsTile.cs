@@ -1,5 +1,4 @@
 using SymeNix.Core.BaseClasses;
-using SymeNix.Core.Common;
 using Newtonsoft.Json;
 
 namespace SymeNix.SharedEntities.Dashboard

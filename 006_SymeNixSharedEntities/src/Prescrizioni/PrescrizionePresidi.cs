@@ -1,6 +1,5 @@
 using SymeNix.Core.BaseClasses;
 using Newtonsoft.Json;
-using SymeNix.SharedEntities.Annotation;
 using System.Collections.ObjectModel;
 using System;
 

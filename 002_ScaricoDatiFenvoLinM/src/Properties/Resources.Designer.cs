@@ -1,0 +1,52 @@
+namespace ScaricoDatiFenvoLinM.Properties {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("ScaricoDatiFenvoLinM.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string MissingInputParameters {
+            get {
+                return ResourceManager.GetString("MissingInputParameters", resourceCulture);
+            }
+        }
+
+        internal static string FenvoLinTitle {
+            get {
+                return ResourceManager.GetString("FenvoLinTitle", resourceCulture);
+            }
+        }
+
+        internal static string alreadyRunning {
+            get {
+                return ResourceManager.GetString("alreadyRunning", resourceCulture);
+            }
+        }
+    }
+}

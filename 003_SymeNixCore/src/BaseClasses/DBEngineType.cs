@@ -1,0 +1,7 @@
+namespace SymeNix.Core.BaseClasses
+{
+    public enum DBEngineType
+    {
+        SQL
+    }
+}
