@@ -62,7 +62,7 @@ namespace SymeNix.Core.Utilities
         /// <returns></returns>
         public static int setLowWord(ref int value, int lowWord)
         {
-            return value = (value | lowWord);
+            return value = (int)((value & 0xFFFF0000) | (lowWord & 0xFFFF));
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace SymeNix.Core.Utilities
         /// <returns></returns>
         public static int getLowWord(int value, int index)
         {
-            return (int)(value & 0xFFFFFFFFL);
+            return value & 0xFFFF;
         }
     }
 }

@@ -7,7 +7,8 @@ namespace SymeNix.Core.Utilities
     {
         public static double? CalcolaDeviazioneStandard(List<double> valori)
         {
-            int numValori = valori.Where(x => !double.IsNaN(x)).Count();
+            valori = valori.Where(x => !double.IsNaN(x)).ToList();
+            int numValori = valori.Count;
             
             if (numValori == 0)
                 return null;
@@ -22,7 +23,8 @@ namespace SymeNix.Core.Utilities
 
         public static double? CalcolaPercentile(List<double> valori, double percentuale)
         {
-            int numValori = valori.Where(x => !double.IsNaN(x)).Count();
+            valori = valori.Where(x => !double.IsNaN(x)).ToList();
+            int numValori = valori.Count;
 
             if (numValori == 0)
                 return null;

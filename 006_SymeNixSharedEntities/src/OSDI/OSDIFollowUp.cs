@@ -31,17 +31,13 @@ namespace SymeNix.SharedEntities.OSDI
 
         #region OSDIFollowUp Info
 
-        /// <summary>
-        /// The change notice is raised as "Percorsi", not "FollowUpCentriPercorsi", so a binding to
-        /// this property's own name is not refreshed when the list is replaced.
-        /// </summary>
         public List<OSDIFollowUpCentriPercorsi> FollowUpCentriPercorsi
         {
             get { return m_FollowUpCentriPercorsi; }
             set
             {
                 m_FollowUpCentriPercorsi = value;
-                OnPropertyChanged("Percorsi");
+                OnPropertyChanged("FollowUpCentriPercorsi");
             }
         }
 

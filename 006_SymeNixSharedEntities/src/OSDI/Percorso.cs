@@ -258,7 +258,7 @@ namespace SymeNix.SharedEntities.OSDI
 
         /// <summary>
         /// Setting Stato also notifies every property derived from it so bound views refresh them
-        /// together; WarningScheda is notified by name only.
+        /// together.
         /// </summary>
         public short? Stato
         {
@@ -270,9 +270,8 @@ namespace SymeNix.SharedEntities.OSDI
                 OnPropertyChanged("Patologico");
                 OnPropertyChanged("Intervallo");
                 OnPropertyChanged("DataPrevista");
-                OnPropertyChanged("ScadutoDa");
                 OnPropertyChanged("Warning");
-                OnPropertyChanged("WarningScheda");
+                OnPropertyChanged("WarningColor");
             }
         }
 

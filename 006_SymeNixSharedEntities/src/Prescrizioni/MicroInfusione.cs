@@ -88,17 +88,18 @@ namespace SymeNix.SharedEntities.Prescrizioni
                        
 
                     // A slot crossing midnight is extended by 1440 minutes, e.g. 1320 to 120
-                    // becomes 1320 to 1560; this writes back to OraA and raises notifications.
-                    if (OraDa > OraA)
+                    // becomes 1320 to 1560; the stored OraA stays as it is.
+                    short? oraA = OraA;
+                    if (OraDa > oraA)
                     {
-                        OraA = (short)(OraA + 1440);
+                        oraA = (short)(oraA + 1440);
                     }
 
                     tsDa = OraDa;
 
-                    if (OraA != null)
+                    if (oraA != null)
                     {
-                        tsA = (short)OraA;
+                        tsA = (short)oraA;
                     }
                     // Span in minutes, despite the name; dividing by 60 turns rate per hour into
                     // units, e.g. 0.8 over 240 minutes gives 3.2.
