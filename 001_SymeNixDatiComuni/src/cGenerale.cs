@@ -15,19 +15,19 @@ namespace SymeNix.DatiComuni
 		}
 
         #region "API PROTOTYPES"
-        [DllImport("kernel32", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        [DllImport("kernel32", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         private static extern int GetCurrentProcess();
 
-        [DllImport("advapi32", CharSet=CharSet.Auto)]
+        [DllImport("advapi32", CharSet = CharSet.Unicode)]
         private static extern int OpenProcessToken(int ProcessHandle, int DesiredAccess, ref int TokenHandle);
 
-        [DllImport("userenv", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        [DllImport("userenv", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         private static extern int GetUserProfileDirectory(int hToken, string lpProfileDir, ref int lpcchSize);
-        [DllImport("kernel32", CharSet=CharSet.Auto)]
+        [DllImport("kernel32", CharSet = CharSet.Unicode)]
         private static extern int GetWindowsDirectory(string lpBuffer, int nSize);
-        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString", CharSet = CharSet.Auto)]
+        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString", CharSet = CharSet.Unicode)]
         private static extern int WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
-        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
         private static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, string lpReturnedString, int nSize, string lpFileName);
 
         #endregion

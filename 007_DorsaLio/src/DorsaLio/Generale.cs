@@ -9,19 +9,19 @@ namespace DorsaLio
 	public class Generale
 	{
 		const int TOKEN_QUERY=(0x0008);
-		[DllImport("kernel32",CharSet=CharSet.Auto)]
+		[DllImport("kernel32",CharSet=CharSet.Unicode)]
 		extern static int GetCurrentProcess();
         
-		[DllImport("advapi32",CharSet=CharSet.Auto)]
+		[DllImport("advapi32",CharSet=CharSet.Unicode)]
 		extern static int OpenProcessToken(int ProcessHandle, int DesiredAccess, ref int TokenHandle); 
 		
-		[DllImport("userenv",CharSet=CharSet.Auto)]
+		[DllImport("userenv",CharSet=CharSet.Unicode)]
 		extern static int GetUserProfileDirectory(int hToken, string lpProfileDir, ref int lpcchSize); 
 		
-		[DllImport("kernel32",CharSet=CharSet.Auto)]
+		[DllImport("kernel32",CharSet=CharSet.Unicode)]
 		private static extern int GetWindowsDirectory(string lpBuffer, int nSize);
 
-		[DllImport("kernel32",CharSet=CharSet.Auto)]
+		[DllImport("kernel32",CharSet=CharSet.Unicode)]
 		private static extern int WritePrivateProfileString(
 			string lpAppName, 
 			string lpKeyName,      
@@ -29,7 +29,7 @@ namespace DorsaLio
 			string lpFileName  
 			);
 
-		[DllImport("kernel32",CharSet=CharSet.Auto)]
+		[DllImport("kernel32",CharSet=CharSet.Unicode)]
 		private static extern int GetPrivateProfileString(
 			string lpAppName, 
 			string lpKeyName, 
