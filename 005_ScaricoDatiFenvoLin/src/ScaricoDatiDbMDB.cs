@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data.OleDb ;
 using System.Data;
-using DatiComuni;
+using SymeNix.DatiComuni;
 
 namespace ScaricoDatiFenvoLin
 {
@@ -47,7 +47,6 @@ namespace ScaricoDatiFenvoLin
         public int CloseConnection()
         {
             int retVal = 0;
-            this._lastErr = "";
             try
             {
                 this._cnDB.Close();

@@ -15,8 +15,8 @@ namespace ScaricoDatiFenvoLin
     class ScaricoDatiDbORA:ScaricoDatiDbInterface
     {
         /// <summary>
-        /// Holds the text of the latest failure. OpenConnection and CloseConnection reset it to
-        /// empty, so read it right after the failing call.
+        /// Holds the text of the latest failure. OpenConnection resets it to empty, so
+        /// read it right after the failing call.
         /// </summary>
         string _lastErr;
         string _connectionString;
@@ -116,8 +116,6 @@ namespace ScaricoDatiFenvoLin
         public int CloseConnection()
         {
             int retValue = 0;
-       
-            _lastErr = "";
 
             try
             {

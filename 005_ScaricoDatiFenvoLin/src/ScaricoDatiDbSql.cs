@@ -62,7 +62,7 @@ namespace ScaricoDatiFenvoLin
         }
 
         /// <summary>
-        /// Clears lastErr before each attempt, so lastErr only describes the latest open or close.
+        /// Clears lastErr before each attempt, so lastErr only describes the latest failure.
         /// Opening a connection that is already open throws, and this method returns -1.
         /// </summary>
         public int OpenConnection()
@@ -82,13 +82,12 @@ namespace ScaricoDatiFenvoLin
             return rit;
         }
         /// <summary>
-        /// Closing also clears lastErr. Methods that close the connection after an error therefore
-        /// wipe the message their catch just recorded.
+        /// Closing leaves lastErr as it is, so a method that closes the connection after an error
+        /// keeps the message its catch recorded.
         /// </summary>
         public int CloseConnection()
         {
             int rit = 0;
-            _lastErr = "";
             try
             {
                 _cnDB.Close();

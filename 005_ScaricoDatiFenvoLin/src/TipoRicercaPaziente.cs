@@ -1,0 +1,13 @@
+namespace ScaricoDatiFenvoLin
+{
+    /// <summary>
+    /// Column that CercaPaziente searches by prefix.
+    /// </summary>
+    enum TipoRicercaPaziente
+    {
+        RicercaPerNome,
+        RicercaPerCognome,
+        RicercaPerCodiceCartella,
+        RicercaPerCodiceStrumento
+    }
+}
