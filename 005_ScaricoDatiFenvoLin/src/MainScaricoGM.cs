@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
+using DorsaLio;
 using SymeNix.DatiComuni;
 using SymeNix.ScaricoDati.Utilities;
 

@@ -1,0 +1,117 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using ScaricoDatiFenvoLin;
+using Xunit;
+
+namespace FenvoLin.Tests
+{
+    public class ScaricoDatiFenvoLinTests
+    {
+        [Fact]
+        public void Arguments_MissingNonNumericOrOutOfRange_MessageAndExit1()
+        {
+            using (var p = new Program005())
+            {
+                foreach (string args in new[] { "1 1", "1 x 1", "0 1 1", "1 1 -1" })
+                    Assert.Equal(1, p.Run(args, () => Program005.Answer("ScaricoDati FenvoLin", "Return")));
+            }
+        }
+
+        [Fact]
+        public void Start_WithoutUsableGateway_MessageAndExit1()
+        {
+            using (var p = new Program005())
+            {
+                p.Gtw(s => s["firmware"] = "2.9.0");
+                Assert.Equal(1, p.Run("1 1 1", () => Program005.Answer("Ricerca FenvoLin", "Return")));
+                p.Gtw(s => { s["firmware"] = "3.2.1"; s["meters"] = new JArray("20|0|ROCHE Accu-Chek Mobile", "90|1|Acme Gluco X1"); });
+                Assert.Equal(1, p.Run("1 1 1", () => Program005.Answer("Ricerca FenvoLin", "Return")));
+                System.IO.File.Delete(p.Gateway);
+                Assert.Equal(1, p.Run("1 1 1", () => Program005.Answer("Ricerca FenvoLin", "Return")));
+            }
+        }
+
+        [Fact]
+        public void Start_GatewaySearchFillsBrandCombo()
+        {
+            using (var p = new Program005())
+            using (MainScaricoGM form = p.Open())
+            {
+                var cmb = Program005.Get<ComboBox>(form, "cmbMarca");
+                Assert.Equal(new[] { "AgaMatrix", "Biochemical Systems International", "ForaCare", "Lifescan", "Roche Diabetes Care", "Sanofi", "Wellion" },
+                    cmb.Items.Cast<string>());
+                Assert.Equal("Roche Diabetes Care", cmb.Text);
+                Assert.Equal("versione 3.2.1", Program005.Get<Label>(form, "lblVersioneFenvoLin").Text);
+                Assert.True(Program005.Get<Button>(form, "bScarica").Enabled);
+            }
+        }
+
+        [Fact]
+        public void BrandAndVariant_SetInstructionText()
+        {
+            using (var p = new Program005())
+            using (MainScaricoGM form = p.Open())
+            {
+                var cmb = Program005.Get<ComboBox>(form, "cmbMarca");
+                var multi = Program005.Get<Label>(form, "LabMultiMarca");
+                var single = Program005.Get<Label>(form, "LabMultiMarcaNoScelta");
+                var group = Program005.Get<GroupBox>(form, "gbMultiScelta");
+
+                Assert.True(group.Visible);
+                Assert.Equal(StringResources.MultiSelect_Roche, multi.Text);
+                Program005.Get<RadioButton>(form, "rdAltro1").Checked = true;
+                Assert.Equal(StringResources.MultiSelect_RocheBLE, multi.Text);
+                Program005.Get<RadioButton>(form, "rdSingleMeter").Checked = true;
+                Assert.Equal(StringResources.SingleSelect_Roche, multi.Text);
+
+                cmb.Text = "ForaCare";
+                Assert.False(group.Visible);
+                Assert.True(single.Visible);
+                Assert.Equal(StringResources.SingleSelect_Foracare6Connect, single.Text);
+
+                cmb.Text = "Sanofi";
+                Assert.True(group.Visible);
+                Assert.True(Program005.Get<PictureBox>(form, "pictureBox2").Visible);
+                Program005.Get<RadioButton>(form, "rdSingleMeter").Checked = true;
+                Assert.True(Program005.Get<PictureBox>(form, "picBoxPlus").Visible);
+                Assert.False(Program005.Get<PictureBox>(form, "pictureBox2").Visible);
+
+                cmb.Text = "Biochemical Systems International";
+                Assert.Equal(StringResources.SingleSelect_BSI, multi.Text);
+            }
+        }
+
+        [Fact]
+        public void Variant_ChoosesTheMeterTypeToDownload()
+        {
+            using (var p = new Program005())
+            {
+                Point single, scarica;
+                using (MainScaricoGM form = p.Open())
+                {
+                    Control rd = Program005.Get<RadioButton>(form, "rdSingleMeter"), bt = Program005.Get<Button>(form, "bScarica");
+                    single = form.PointToClient(rd.PointToScreen(new Point(8, rd.Height / 2)));
+                    scarica = form.PointToClient(bt.PointToScreen(new Point(bt.Width / 2, bt.Height / 2)));
+                }
+                p.Gtw(s => s["attached"]["deviceType"] = "Roche");
+                // The default Roche variant asks for a Guide (RocheContinua): that meter is not attached.
+                Assert.Equal(1, p.Run("1 1 1", () =>
+                {
+                    Program005.Click("Scarico dati FenvoLin", scarica);
+                    Program005.Answer("Errore", "Return");
+                }));
+                Assert.Equal(0L, p.Db.Num("SELECT COUNT(*) FROM AutoControlloDati"));
+                // "Accu-Chek Mobile USB / Aviva Connect" asks for "Roche": downloaded and stored.
+                Assert.Equal(0, p.Run("1 1 1", () =>
+                {
+                    Program005.Click("Scarico dati FenvoLin", single);
+                    Program005.Click("Scarico dati FenvoLin", scarica);
+                    Program005.Answer("Scarico dati FenvoLin", "Return");
+                }));
+                Assert.Equal(8L, p.Db.Num("SELECT COUNT(*) FROM AutoControlloDati WHERE IdMeter='SN100'"));
+            }
+        }
+    }
+}
