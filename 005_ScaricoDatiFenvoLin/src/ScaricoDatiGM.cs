@@ -696,9 +696,10 @@ namespace ScaricoDatiFenvoLin
 
                     if (LDati.Count <= 0)
                     {
+                        m_selectedDevice.LastError = "Lo strumento non contiene dati nuovi";
                         RaiseAvvisiStatoScarico("Lo strumento non contiene dati nuovi");
                         if (_dateFutureScartate) { RaiseAvvisiStatoScarico("ATTENZIONE: Sono state rilevate delle date fuori range. Tali dati non verranno salvati."); }
-                        return Res;
+                        return 0;
                     }
 
                     // Only the last element is tested for a date past now; this assumes the meter

@@ -15,7 +15,7 @@ namespace FenvoLin.Tests
             using (var p = new Program005())
             {
                 foreach (string args in new[] { "1 1", "1 x 1", "0 1 1", "1 1 -1" })
-                    Assert.Equal(1, p.Run(args, () => Program005.Answer("ScaricoDati FenvoLin", "Return")));
+                    Assert.Equal(1, p.Run(args, pid => Program005.Answer(pid, "ScaricoDati FenvoLin", "Return")));
             }
         }
 
@@ -25,11 +25,11 @@ namespace FenvoLin.Tests
             using (var p = new Program005())
             {
                 p.Gtw(s => s["firmware"] = "2.9.0");
-                Assert.Equal(1, p.Run("1 1 1", () => Program005.Answer("Ricerca FenvoLin", "Return")));
+                Assert.Equal(1, p.Run("1 1 1", pid => Program005.Answer(pid, "Ricerca FenvoLin", "Return")));
                 p.Gtw(s => { s["firmware"] = "3.2.1"; s["meters"] = new JArray("20|0|ROCHE Accu-Chek Mobile", "90|1|Acme Gluco X1"); });
-                Assert.Equal(1, p.Run("1 1 1", () => Program005.Answer("Ricerca FenvoLin", "Return")));
+                Assert.Equal(1, p.Run("1 1 1", pid => Program005.Answer(pid, "Ricerca FenvoLin", "Return")));
                 System.IO.File.Delete(p.Gateway);
-                Assert.Equal(1, p.Run("1 1 1", () => Program005.Answer("Ricerca FenvoLin", "Return")));
+                Assert.Equal(1, p.Run("1 1 1", pid => Program005.Answer(pid, "Ricerca FenvoLin", "Return")));
             }
         }
 
@@ -88,27 +88,22 @@ namespace FenvoLin.Tests
         {
             using (var p = new Program005())
             {
-                Point single, scarica;
-                using (MainScaricoGM form = p.Open())
-                {
-                    Control rd = Program005.Get<RadioButton>(form, "rdSingleMeter"), bt = Program005.Get<Button>(form, "bScarica");
-                    single = form.PointToClient(rd.PointToScreen(new Point(8, rd.Height / 2)));
-                    scarica = form.PointToClient(bt.PointToScreen(new Point(bt.Width / 2, bt.Height / 2)));
-                }
+                Point[] at = p.Places("rdSingleMeter", "bScarica");
+                Point single = at[0], scarica = at[1];
                 p.Gtw(s => s["attached"]["deviceType"] = "Roche");
                 // The default Roche variant asks for a Guide (RocheContinua): that meter is not attached.
-                Assert.Equal(1, p.Run("1 1 1", () =>
+                Assert.Equal(1, p.Run("1 1 1", pid =>
                 {
-                    Program005.Click("Scarico dati FenvoLin", scarica);
-                    Program005.Answer("Errore", "Return");
+                    Program005.Click(pid, "Scarico dati FenvoLin", scarica);
+                    Program005.Answer(pid, "Errore", "Return");
                 }));
                 Assert.Equal(0L, p.Db.Num("SELECT COUNT(*) FROM AutoControlloDati"));
                 // "Accu-Chek Mobile USB / Aviva Connect" asks for "Roche": downloaded and stored.
-                Assert.Equal(0, p.Run("1 1 1", () =>
+                Assert.Equal(0, p.Run("1 1 1", pid =>
                 {
-                    Program005.Click("Scarico dati FenvoLin", single);
-                    Program005.Click("Scarico dati FenvoLin", scarica);
-                    Program005.Answer("Scarico dati FenvoLin", "Return");
+                    Program005.Click(pid, "Scarico dati FenvoLin", single);
+                    Program005.Click(pid, "Scarico dati FenvoLin", scarica);
+                    Program005.Answer(pid, "Scarico dati FenvoLin", "Return");
                 }));
                 Assert.Equal(8L, p.Db.Num("SELECT COUNT(*) FROM AutoControlloDati WHERE IdMeter='SN100'"));
             }
