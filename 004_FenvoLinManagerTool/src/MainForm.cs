@@ -1624,6 +1624,7 @@ namespace FenvoLinManagerTool
                         LastError = Properties.Resources.ERRORE;
 
                     _listBoxInfo.Items.Add(LastError);
+                    return;
                 }
 
                 _listBoxInfo.Items.Add("-------------------------------------------------------------------");
@@ -2635,7 +2636,9 @@ namespace FenvoLinManagerTool
         {
             string outstr = "";
 
-            string meter_name = "";
+            // The names EnableDisableMeter gives the same ids.
+            string meter_name = string.Join(", ", MeterId_arrary.Select(id => id == (int)Utility.MeterID.LIFESCAN_ONETOUCH ? "LifeScan"
+                : id == (int)Utility.MeterID.WELLION_GALILEO || id == (int)Utility.MeterID.WELLION_LUNA_DUO ? "Wellion" : "").Where(n => n != "").Distinct());
             for (int i = 0; i < MeterId_arrary.Length; i++)
             {
                 int MeterId = MeterId_arrary[i];

@@ -195,6 +195,11 @@ namespace Symenix.DownloadDataGtw
             JObject state = Device();
             if (state == null)
                 return 0;
+            if (string.IsNullOrEmpty((string)state["serial"]))
+            {
+                LastError = "Numero di serie non disponibile.";
+                return -1;
+            }
             sn = new[] { (string)state["serial"] };
             return 1;
         }

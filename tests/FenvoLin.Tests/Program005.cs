@@ -187,7 +187,7 @@ namespace FenvoLin.Tests
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.Visible && !(f is ScaricoDatiFenvoLin.MainScaricoGM) && !seen.Contains(f) && answers.Length > 0 && this.answers.Count > 0 && this.answers.Peek()(f))
+                    if (f.Visible && f.Modal && !seen.Contains(f) && answers.Length > 0 && this.answers.Count > 0 && this.answers.Peek()(f))
                     {
                         seen.Add(f);
                         this.answers.Dequeue();
@@ -203,6 +203,9 @@ namespace FenvoLin.Tests
             get { return answers.Count; }
         }
 
+        /// <summary>Texts of the message boxes answered so far.</summary>
+        public static readonly System.Collections.Generic.List<string> Texts = new System.Collections.Generic.List<string>();
+
         /// <summary>Presses the button with this text on a message box.</summary>
         public static Func<Form, bool> Box(string button)
         {
@@ -210,6 +213,7 @@ namespace FenvoLin.Tests
             {
                 if (f.GetType().Name != "MessageBoxForm")
                     return false;
+                Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                 System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<Button>(f.Controls), b => b.Text == button).PerformClick();
                 return true;
             };
