@@ -131,10 +131,9 @@ namespace Symenix.DownloadDataGtw
             JArray meters = (JArray)state["meters"];
             for (int i = 0; i < meters.Count; i++)
             {
-                string[] f = ((string)meters[i]).Split('|');
-                if (int.Parse(f[0]) == meterId)
+                if (int.Parse(((string)meters[i]).Split('|')[0]) == meterId)
                 {
-                    meters[i] = f[0] + "|" + (enabled ? "1" : "0") + "|" + f[2];
+                    Enable(meters, i, enabled);
                     Save(state);
                     return 1;
                 }
@@ -156,12 +155,16 @@ namespace Symenix.DownloadDataGtw
                 return 0;
             JArray meters = (JArray)state["meters"];
             for (int i = 0; i < meters.Count; i++)
-            {
-                string[] f = ((string)meters[i]).Split('|');
-                meters[i] = f[0] + "|" + (enabled ? "1" : "0") + "|" + f[2];
-            }
+                Enable(meters, i, enabled);
             Save(state);
             return 1;
+        }
+
+        /// <summary>Sets the enabled flag of entry i of the meter list ("id|enabled|descr").</summary>
+        private static void Enable(JArray meters, int i, bool enabled)
+        {
+            string[] f = ((string)meters[i]).Split('|');
+            meters[i] = f[0] + "|" + (enabled ? "1" : "0") + "|" + f[2];
         }
 
         public int SetTimeoutShutdown(int minutes)
@@ -278,11 +281,18 @@ namespace Symenix.DownloadDataGtw
             return 1;
         }
 
-        /// <summary>The meter attached now, when its type (or meter id) is the one asked for; else null.</summary>
-        private JObject Meter(JObject state, Func<JObject, bool> match)
+        /// <summary>
+        /// The meter attached now, when its type ("brand" + "option", case ignored) or, with no
+        /// type, its meter id is the one asked for; else null.
+        /// </summary>
+        private JObject Meter(JObject state, string deviceType, int meterId = 0)
         {
+            if (state == null)
+                return null;
             JObject meter = state["attached"] as JObject;
-            if (meter == null || !match(meter))
+            if (meter == null || !(deviceType != null
+                ? string.Equals((string)meter["deviceType"], deviceType, StringComparison.OrdinalIgnoreCase)
+                : (int)meter["meterId"] == meterId))
             {
                 LastError = "Strumento non collegato a FenvoLin.";
                 return null;
@@ -298,8 +308,7 @@ namespace Symenix.DownloadDataGtw
         {
             data = null;
             JObject state = Device();
-            JObject meter = state == null ? null : Meter(state, m =>
-                deviceType != null ? string.Equals((string)m["deviceType"], deviceType, StringComparison.OrdinalIgnoreCase) : (int)m["meterId"] == meterId);
+            JObject meter = Meter(state, deviceType, meterId);
             if (meter == null)
                 return 0;
             data = new MeterData
@@ -327,7 +336,7 @@ namespace Symenix.DownloadDataGtw
         public int MeterSetClock(string deviceType, DateTime clock)
         {
             JObject state = Device();
-            JObject meter = state == null ? null : Meter(state, m => string.Equals((string)m["deviceType"], deviceType, StringComparison.OrdinalIgnoreCase));
+            JObject meter = Meter(state, deviceType);
             if (meter == null)
                 return 0;
             meter["clockOffsetMinutes"] = Math.Round((clock - DateTime.Now).TotalMinutes, 2);
@@ -339,7 +348,7 @@ namespace Symenix.DownloadDataGtw
         public int MeterClear(string deviceType)
         {
             JObject state = Device();
-            JObject meter = state == null ? null : Meter(state, m => string.Equals((string)m["deviceType"], deviceType, StringComparison.OrdinalIgnoreCase));
+            JObject meter = Meter(state, deviceType);
             if (meter == null)
                 return 0;
             meter["readings"] = new JArray();
