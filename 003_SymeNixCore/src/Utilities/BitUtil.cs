@@ -62,7 +62,7 @@ namespace SymeNix.Core.Utilities
         /// <returns></returns>
         public static int setLowWord(ref int value, int lowWord)
         {
-            return value = (int)((value & 0xFFFF0000) | (lowWord & 0xFFFF));
+            return value = (value & unchecked((int)0xFFFF0000)) | (lowWord & 0xFFFF);
         }
 
         /// <summary>
