@@ -69,6 +69,10 @@ namespace FenvoLin.Tests
             Assert.Equal(typeof(int?), DatabaseTypesConverter.GetClrTypeFromDbString("int", true));
             Assert.Equal(typeof(string), DatabaseTypesConverter.GetClrTypeFromDbString("varchar", true));
             Assert.Equal(typeof(DateTime), DatabaseTypesConverter.GetClrTypeFromDbString("DATE", false));
+            Assert.Equal(System.Data.SqlDbType.VarBinary, DatabaseTypesConverter.GetSqlDbTypeFromDbString("binary"));
+            Assert.Equal(System.Data.SqlDbType.Binary, DatabaseTypesConverter.GetSqlDbTypeFromDbString("image"));
+            Assert.Equal(typeof(byte[]), DatabaseTypesConverter.GetClrTypeFromDbString("binary", true));
+            Assert.Equal(typeof(byte[]), DatabaseTypesConverter.GetClrTypeFromDbString("image", false));
         }
 
         class Base { public int A { get; set; } }

@@ -25,7 +25,7 @@ namespace SymeNix.Core.Utilities
             switch (databaseType)
             {
                 case "bigint": return SqlDbType.BigInt;
-                case "binaria": return SqlDbType.VarBinary;
+                case "binary": return SqlDbType.VarBinary;
                 case "bit": return SqlDbType.Bit;
                 case "char": return SqlDbType.Char;
                 case "date": return SqlDbType.Date;
@@ -34,7 +34,7 @@ namespace SymeNix.Core.Utilities
                 case "datetimeoffset": return SqlDbType.DateTimeOffset;
                 case "decimal": return SqlDbType.Decimal;
                 case "float": return SqlDbType.Float;
-                case "immagine": return SqlDbType.Binary;
+                case "image": return SqlDbType.Binary;
                 case "int": return SqlDbType.Int;
                 case "money": return SqlDbType.Money;
                 case "nchar": return SqlDbType.NChar;
@@ -117,7 +117,7 @@ namespace SymeNix.Core.Utilities
             switch (databaseType)
             {
                 case "bigint": return typeof(long);
-                case "binaria": return typeof(byte[]);
+                case "binary": return typeof(byte[]);
                 case "bit": return typeof(bool);
                 case "char": return typeof(string);
                 case "": return typeof(char[]);
@@ -127,7 +127,7 @@ namespace SymeNix.Core.Utilities
                 case "datetimeoffset": return typeof(System.DateTimeOffset);
                 case "decimal": return typeof(decimal);
                 case "float": return typeof(double);
-                case "immagine": return typeof(byte[]);
+                case "image": return typeof(byte[]);
                 case "int": return typeof(int);
                 case "money": return typeof(decimal);
                 case "nchar": return typeof(string);
@@ -157,7 +157,7 @@ namespace SymeNix.Core.Utilities
                 case "INTEGER": return typeof(int);
                 case "INTERVAL YEAR TO MONTH": return typeof(int);
                 case "INTERVAL DAY TO SECOND": return typeof(System.TimeSpan);
-                case "LONG": return typeof(long);
+                case "LONG": return typeof(string);
                 case "LONG RAW": return typeof(byte[]);
                 case "NCHAR": return typeof(string);
                 case "NCLOB": return typeof(string);
