@@ -66,6 +66,8 @@ static char *file_path(const wchar *w)
 
 int GetCurrentProcess(void) { return -1; }
 
+int CloseHandle(int handle) { (void)handle; return 1; }
+
 int OpenProcessToken(int process, int access, int *token)
 {
     (void)process; (void)access;

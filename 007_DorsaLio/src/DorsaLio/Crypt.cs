@@ -87,35 +87,35 @@ namespace DorsaLio
 		public void CodificaFile(string strSorgente, string strDestinazione)
 		{
 			// Open file sorgente
-			FileStream sorgente = new FileStream(strSorgente, FileMode.Open);
-			
+			using (FileStream sorgente = new FileStream(strSorgente, FileMode.Open))
 			// Create output destinazione
-			FileStream destinazione = new FileStream(strDestinazione, FileMode.Create);
-			
-			int num = 0, intRead = 0;
-			byte[] arrBuf = new byte[1024];
-		
-			RijndaelManaged rmCrypto = new RijndaelManaged();
-			rmCrypto.KeySize=128;
-			rmCrypto.BlockSize=128;
-			rmCrypto.Key=System.Text.Encoding.ASCII.GetBytes(this.m_chiave);
-			rmCrypto.IV=System.Text.Encoding.ASCII.GetBytes(this.m_iv);
-			
-			CryptoStream cs=new CryptoStream(destinazione, rmCrypto.CreateEncryptor(),CryptoStreamMode.Write);
-
-			do
+			using (FileStream destinazione = new FileStream(strDestinazione, FileMode.Create))
 			{
-				// Use the CryptoStream out instance to encrypt when writing
-				num=sorgente.Read(arrBuf, 0, 1024);
-				cs.Write(arrBuf,0,num);
-				intRead+=num; // Update the total bytes read
-			}
-			while(intRead< sorgente.Length);
+				int num = 0, intRead = 0;
+				byte[] arrBuf = new byte[1024];
+		
+				RijndaelManaged rmCrypto = new RijndaelManaged();
+				rmCrypto.KeySize=128;
+				rmCrypto.BlockSize=128;
+				rmCrypto.Key=System.Text.Encoding.ASCII.GetBytes(this.m_chiave);
+				rmCrypto.IV=System.Text.Encoding.ASCII.GetBytes(this.m_iv);
 			
-			// Flush remaining data and close CryptoStream
-			cs.Close();
-			sorgente.Close();  // Close the streams
-			destinazione.Close();
+				CryptoStream cs=new CryptoStream(destinazione, rmCrypto.CreateEncryptor(),CryptoStreamMode.Write);
+
+				do
+				{
+					// Use the CryptoStream out instance to encrypt when writing
+					num=sorgente.Read(arrBuf, 0, 1024);
+					cs.Write(arrBuf,0,num);
+					intRead+=num; // Update the total bytes read
+				}
+				while(intRead< sorgente.Length);
+			
+				// Flush remaining data and close CryptoStream
+				cs.Close();
+				sorgente.Close();  // Close the streams
+				destinazione.Close();
+			}
 		}
 
 
@@ -123,35 +123,35 @@ namespace DorsaLio
 		public void DecodificaFile(string strSorgente, string strDestinazione)
 		{
 			// Open file sorgente
-			FileStream sorgente = new FileStream(strSorgente, FileMode.Open);
-			
+			using (FileStream sorgente = new FileStream(strSorgente, FileMode.Open))
 			// Create output destinazione
-			FileStream destinazione = new FileStream(strDestinazione, FileMode.Create);
-			
-			int num = 0, intRead = 0;
-			byte[] arrBuf = new byte[1024];
-		
-			RijndaelManaged rmCrypto = new RijndaelManaged();
-			rmCrypto.KeySize=128;
-			rmCrypto.BlockSize=128;
-			rmCrypto.Key=System.Text.Encoding.ASCII.GetBytes(this.m_chiave);
-			rmCrypto.IV=System.Text.Encoding.ASCII.GetBytes(this.m_iv);
-			
-			CryptoStream cs=new CryptoStream(destinazione, rmCrypto.CreateDecryptor(),CryptoStreamMode.Write);
-
-			do
+			using (FileStream destinazione = new FileStream(strDestinazione, FileMode.Create))
 			{
-				// Use the CryptoStream out instance to decrypt when writing
-				num=sorgente.Read(arrBuf, 0, 1024);
-				cs.Write(arrBuf,0,num);
-				intRead+=num; // Update the total bytes read
-			}
-			while(intRead< sorgente.Length);
+				int num = 0, intRead = 0;
+				byte[] arrBuf = new byte[1024];
+		
+				RijndaelManaged rmCrypto = new RijndaelManaged();
+				rmCrypto.KeySize=128;
+				rmCrypto.BlockSize=128;
+				rmCrypto.Key=System.Text.Encoding.ASCII.GetBytes(this.m_chiave);
+				rmCrypto.IV=System.Text.Encoding.ASCII.GetBytes(this.m_iv);
 			
-			// Flush remaining data and close CryptoStream
-			cs.Close();
-			sorgente.Close();  // Close the streams
-			destinazione.Close();
+				CryptoStream cs=new CryptoStream(destinazione, rmCrypto.CreateDecryptor(),CryptoStreamMode.Write);
+
+				do
+				{
+					// Use the CryptoStream out instance to decrypt when writing
+					num=sorgente.Read(arrBuf, 0, 1024);
+					cs.Write(arrBuf,0,num);
+					intRead+=num; // Update the total bytes read
+				}
+				while(intRead< sorgente.Length);
+			
+				// Flush remaining data and close CryptoStream
+				cs.Close();
+				sorgente.Close();  // Close the streams
+				destinazione.Close();
+			}
 		}
 
 	}

@@ -22,6 +22,9 @@ namespace DorsaLio
 		private static extern int GetWindowsDirectory(string lpBuffer, int nSize);
 
 		[DllImport("kernel32",CharSet=CharSet.Unicode)]
+		extern static int CloseHandle(int hObject);
+
+		[DllImport("kernel32",CharSet=CharSet.Unicode)]
 		private static extern int WritePrivateProfileString(
 			string lpAppName, 
 			string lpKeyName,      
@@ -150,7 +153,9 @@ namespace DorsaLio
 				if (OpenProcessToken(hProcess,TOKEN_QUERY,ref hToken)==0)
 					return string.Empty;              
 				
-				if (GetUserProfileDirectory(hToken,c,ref Length)==0)
+				int esito=GetUserProfileDirectory(hToken,c,ref Length);
+				CloseHandle(hToken);
+				if (esito==0)
 					return string.Empty;
 		
 

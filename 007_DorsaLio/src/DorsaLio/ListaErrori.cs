@@ -29,10 +29,7 @@ namespace DorsaLio
 		{
 			foreach (cErrore er in _listaErrori)
 				if (er.NumError==NumeroErrore)
-				{
-					er.Dove=Dove;
-					return er;
-				}
+					return new cErrore(er.NumError,er.Descrizione,Dove);
 
 			return new cErrore(-9999,"Errore Generico.",Dove);// msg di defalut
 		}
