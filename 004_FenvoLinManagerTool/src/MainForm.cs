@@ -444,6 +444,7 @@ namespace FenvoLinManagerTool
                 // parse failures in CheckFwVersion.
                 MessageBox.Show(this, ex.Message, Properties.Resources.ERRORE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _progressBarScarico.Value = 0;
+                EnaDisaButton(true);
             }
 
         }
@@ -666,7 +667,8 @@ namespace FenvoLinManagerTool
         /// Decides whether the download software on the drive should be replaced by the copy in
         /// SourceFolder. drive is a root such as "E:\". The result is true when the drive has no
         /// copy, has a copy from another CompanyName, has an equal or older version, or lacks the
-        /// SDGMMED folder.
+        /// SDGMMED folder; it is false when the copy in SourceFolder is missing or from another
+        /// CompanyName.
         /// </summary>
         private bool CheckSwVersion(string drive, string SourceFolder)
         {
@@ -682,10 +684,11 @@ namespace FenvoLinManagerTool
                     outstr = string.Format("Il file di aggiornamento {0} non è valido, contattare l'assistenza", filename);
                     MessageBox.Show(this, outstr, Properties.Resources.AGGIORNA_GM_TITOLO, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Application.Exit();
+                    return aggiorna;
                 }
-                // The source product version is packed as major*100 + minor*10 + build, so 2.1.5
-                // gives 215. The copy on the drive is packed the same way below.
-                int version_cur = fvi.ProductMajorPart * 100 + fvi.ProductMinorPart * 10 + fvi.ProductBuildPart;
+                // The source product version is compared as major.minor.build, so 2.1.5 is older
+                // than 2.1.10. The copy on the drive is read the same way below.
+                Version version_cur = new Version(fvi.ProductMajorPart, fvi.ProductMinorPart, fvi.ProductBuildPart);
 
                 filename = drive + "ScaricoDatiFenvoLin.exe";
 
@@ -701,7 +704,7 @@ namespace FenvoLinManagerTool
                     }
                     else
                     {
-                        int version_dest = fvi.ProductMajorPart * 100 + fvi.ProductMinorPart * 10 + fvi.ProductBuildPart;
+                        Version version_dest = new Version(fvi.ProductMajorPart, fvi.ProductMinorPart, fvi.ProductBuildPart);
 
                         // This is less-or-equal, unlike the strict test in CheckFwVersion, so a
                         // drive copy with the same version is copied over again.
@@ -723,6 +726,7 @@ namespace FenvoLinManagerTool
                 outstr = string.Format("Il file di aggiornamento {0} non è presente, contattare l'assistenza", filename);
                 MessageBox.Show(this, outstr, Properties.Resources.AGGIORNA_GM_TITOLO, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Application.Exit();
+                return aggiorna;
             }
             // A drive without the SDGMMED folder forces a copy, because DirectoryCopy creates that
             // folder. This check runs after the version checks and can turn a false result into
@@ -748,22 +752,23 @@ namespace FenvoLinManagerTool
             // else, such as "1.2.3-b", makes int.Parse throw FormatException, and that exception
             // lands in the catch of AggiornaFenvoLin.
             string[] fields = fwinfostr.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-            int cur_cfg, cur_meter;
+            Version cur_cfg, cur_meter;
             if (fields.Length < 3)
             {
                 string outstr = string.Format("Versione FW {0} non valida", fwinfostr);
                 MessageBox.Show(this, outstr, Properties.Resources.AGGIORNA_GM_TITOLO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _listBoxInfo.Items.Add(outstr);
                 Application.Exit();
+                return false;
             }
-            // The version becomes one number: major*100 + minor*10 + build, so "1.2.3" gives 100 +
-            // 20 + 3 = 123. The tool's own assembly version is packed the same way on the next
-            // line, so raising the assembly version is what makes a device with older firmware
-            // receive the bundled archive.
-            cur_meter = int.Parse(fields[0]) * 100 + int.Parse(fields[1]) * 10 + int.Parse(fields[2]);
-            cur_cfg = v.Major * 100 + v.Minor * 10 + v.Build;
-            // The test is strictly lower. A device that already has the same packed number keeps
-            // its firmware, and the copy, reboot and wait sequence is skipped.
+            // The version is compared as major.minor.build, so "1.2.3" is older than "1.2.10".
+            // The tool's own assembly version is read the same way on the next line, so raising
+            // the assembly version is what makes a device with older firmware receive the
+            // bundled archive.
+            cur_meter = new Version(int.Parse(fields[0]), int.Parse(fields[1]), int.Parse(fields[2]));
+            cur_cfg = new Version(v.Major, v.Minor, v.Build);
+            // The test is strictly lower. A device that already has the same version keeps its
+            // firmware, and the copy, reboot and wait sequence is skipped.
             if (cur_meter < cur_cfg)
             {
                 return true;   //aggiorno
@@ -788,9 +793,10 @@ namespace FenvoLinManagerTool
                 MessageBox.Show(this, outstr, Properties.Resources.AGGIORNA_GM_TITOLO, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _listBoxInfo.Items.Add(outstr);
                 Application.Exit();
+                return false;
             }
-            // This uses the same packing as CheckFwVersion. Firmware "1.3.4" gives 134 and returns
-            // true; "1.3.5" gives 135 and returns false.
+            // The version is packed as major*100 + minor*10 + build. Firmware "1.3.4" gives 134
+            // and returns true; "1.3.5" gives 135 and returns false.
             cur_meter = int.Parse(fields[0]) * 100 + int.Parse(fields[1]) * 10 + int.Parse(fields[2]);
             if (cur_meter < 135)    //gli altri strumenti dovrebbero essere gestiti dal 1.34.0
             {
@@ -897,21 +903,33 @@ namespace FenvoLinManagerTool
                                 break;
                             }
 
-                            //Attendo l'avvio del device
+                            //Attendo l'avvio del device (max 90 secondi)
                             bool Start = false;
+                            int TimeoutCounter = 90000;
 
                             var oldPBStyle = _progressBarScarico.Style;
 
                             //Animazione
                             _progressBarScarico.Style = ProgressBarStyle.Marquee;
                             _progressBarScarico.MarqueeAnimationSpeed = 30;
-                            // The loop ends only when GetFwInfo returns a positive value. Each
-                            // pass calls DoEvents and sleeps 100 ms.
+                            // The loop ends when GetFwInfo returns a positive value, or after 900
+                            // passes, as in WaitRestart. Each pass calls DoEvents and sleeps 100 ms.
                             while (!Start)
                             {
                                 Application.DoEvents();
 
                                 Thread.Sleep(100);
+
+                                TimeoutCounter -= 100;
+                                if (TimeoutCounter <= 0)
+                                {
+                                    outstr = String.Format("FenvoLin non si è riavviato, scollegare/collegare di nuovo il cavo di alimentazione e ritentare l'aggiornamento");
+                                    MessageBox.Show(this, outstr, "Aggiornamento", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    _progressBarScarico.Style = oldPBStyle;
+                                    _progressBarScarico.MarqueeAnimationSpeed = 0;
+                                    _progressBarScarico.Value = 0;
+                                    break;
+                                }
 
                                 string fwinfostr = "";
                                 string[] meters;
@@ -976,6 +994,7 @@ namespace FenvoLinManagerTool
             {
                 MessageBox.Show(this, ex.ToString(), Properties.Resources.ERRORE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _progressBarScarico.Value = 0;
+                EnaDisaButton(true);
             }
 
         }
@@ -1648,7 +1667,7 @@ namespace FenvoLinManagerTool
         private void CopyToClipBoard()
         {
             // The early return keeps the builder non-empty. With no selection, sb.Length would be
-            // 0 and Remove(-1, 1) would throw.
+            // 0 and Remove would throw.
             if (_listBoxInfo.SelectedItems.Count == 0) return;
 
             // build the string you want per item selected
@@ -1660,7 +1679,7 @@ namespace FenvoLinManagerTool
                     sb.Append(item.ToString());
                     sb.AppendLine();
                 }
-                sb.Remove(sb.Length - 1, 1);
+                sb.Remove(sb.Length - Environment.NewLine.Length, Environment.NewLine.Length);
 
                 // set clipboard to that string
                 Clipboard.SetData(DataFormats.Text, sb.ToString());

@@ -117,6 +117,12 @@ namespace FenvoLin.Tests
                 Assert.False((bool)Call(form, "CheckSwVersion", drive, source));
                 Directory.Delete(drive + "SDGMMED");
                 Assert.True((bool)Call(form, "CheckSwVersion", drive, source));
+
+                // A source from another maker is refused, whatever the drive holds.
+                File.Copy(Path.Combine(Program005.Bin, "Newtonsoft.Json.dll"), source + "ScaricoDatiFenvoLin.exe", true);
+                using (var answers = new Dialogs(Dialogs.Box("OK")))
+                    Assert.False((bool)Call(form, "CheckSwVersion", drive, source));
+                Assert.Contains("non è valido", Dialogs.Texts.Last());
             }
         }
 
