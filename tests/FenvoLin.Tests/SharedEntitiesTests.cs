@@ -106,6 +106,8 @@ namespace FenvoLin.Tests
             Assert.Equal((short)3, p.Intervallo);
             Assert.Equal(DateTime.Today.AddMonths(-1), p.DataPrevista);
             Assert.Equal(3, p.WarningColor);
+            Assert.True(p.Warning);
+            p.Stato = 0;
             Assert.False(p.Warning);
             p.Stato = 1;
             Assert.True(p.Warning);

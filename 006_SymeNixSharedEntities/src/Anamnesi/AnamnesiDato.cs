@@ -210,15 +210,13 @@ namespace SymeNix.SharedEntities.Anamnesi
             get { return this.m_Ridi; }
             set
             {
-                // Setting null stores the value but raises no notification and keeps the handler
-                // on the previous Ridi. A previous non-null Ridi also keeps its handler when a new
-                // one is assigned.
+                // A previous Ridi keeps its handler when another one, or null, is assigned.
                 m_Ridi = value;
+                OnPropertyChanged("Ridi");
+                OnPropertyChanged("IsRidiVisibile");
 
                 if (m_Ridi != null)
                 {
-                    OnPropertyChanged("Ridi");
-                    OnPropertyChanged("IsRidiVisibile");
                     // Removing before adding keeps exactly one subscription when the same instance
                     // is assigned again. Without it, IsRidiVisibile would be raised once per
                     // repeated assignment.

@@ -146,12 +146,12 @@ namespace SymeNix.SharedEntities.Complicanze
                 return this.m_IsDefault;
             }
 
-            // This setter does not raise CanDelete, so a bound CanDelete is not refreshed when
-            // only IsDefault changes.
+            // Also raises CanDelete, because CanDelete depends on IsDefault.
             set
             {
                 this.m_IsDefault = value;
                 this.OnPropertyChanged("IsDefault");
+                this.OnPropertyChanged("CanDelete");
             }
         }
 

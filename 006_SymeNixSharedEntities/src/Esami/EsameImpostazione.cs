@@ -75,9 +75,8 @@ namespace SymeNix.SharedEntities.Esami
         private double? m_ValMax;
         public double? ValMax
         {
-            // A stored 0 reads as null, so a zero maximum counts as no maximum; ValMin has no such
-            // rule and keeps 0.
-            get { return (m_ValMax == 0 && m_ValMax == 0) ? null : m_ValMax; }
+            // A range of 0 to 0 reads as no maximum; ValMin has no such rule and keeps 0.
+            get { return (m_ValMax == 0 && m_ValMin == 0) ? null : m_ValMax; }
             set { m_ValMax = value; OnPropertyChanged("ValMax"); }
         }
 

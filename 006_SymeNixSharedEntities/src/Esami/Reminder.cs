@@ -506,9 +506,8 @@ namespace SymeNix.SharedEntities.Esami
             get
             {
                 string s = UM;
-                // The units are compared with string.Empty, so a null UM on the associated
-                // reminder still passes the check and adds a trailing " - ".
-                if (ReminderAssociato != null && ReminderAssociato.UM != string.Empty && UM != ReminderAssociato.UM)
+                // The associated reminder's unit is added only when it has one.
+                if (ReminderAssociato != null && !string.IsNullOrEmpty(ReminderAssociato.UM) && UM != ReminderAssociato.UM)
                     s += " - " + ReminderAssociato.UM;
                 return s;
             }

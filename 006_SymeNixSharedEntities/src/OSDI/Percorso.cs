@@ -216,11 +216,11 @@ namespace SymeNix.SharedEntities.OSDI
                     compareDate = DataFine;
                 }
 
-                // Any Stato other than -1 or 1, including -2, uses the normal interval here, while
-                // Patologico counts -2 as pathological.
+                // A pathological Stato (-2, -1 or 1, as in Patologico) uses the pathological
+                // interval; any other Stato uses the normal one.
                 if (Stato != null)
                 {
-                    if (Stato != -1 && Stato != 1)
+                    if (Stato != -2 && Stato != -1 && Stato != 1)
                         return compareDate < DateTime.Now.AddMonths((-intervallo));
 
                     return compareDate < DateTime.Now.AddMonths((-intervalloP));

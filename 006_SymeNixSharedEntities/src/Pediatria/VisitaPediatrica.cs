@@ -166,6 +166,8 @@ namespace SymeNix.SharedEntities.Pediatria
             {
                 this.m_Data = value;
                 OnPropertyChanged("Data");
+                // VelocitaCrescita is measured from Data, so it is notified here too.
+                OnPropertyChanged("VelocitaCrescita");
             }
         }
         public Nullable<int> TipoPesoCalc

@@ -166,14 +166,14 @@ namespace SymeNix.SharedEntities.Prescrizioni
                 m_FarmaciValori = value;
                 m_FarmaciValori.CollectionChanged += (s, e) =>
                 {
-                    if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
+                    // Items put in place (Add, Replace) get the handler and items taken out (Remove,
+                    // Replace) lose it; a Reset names no items, so cleared items keep theirs.
+                    if (e.NewItems != null)
                     {
-                        // Only Add and Remove are tracked; items added through Replace or Reset
-                        // never get the handler.
                         e.NewItems.Cast<FarmacoValore>().ToList().ForEach(t => t.PropertyChanged += UpdateUnitaGiornaliereValue);
 
                     }
-                    else if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+                    if (e.OldItems != null)
                     {
                         e.OldItems.Cast<FarmacoValore>().ToList().ForEach(t => t.PropertyChanged -= UpdateUnitaGiornaliereValue);
                     }

@@ -97,9 +97,14 @@ namespace SymeNix.SharedEntities.Prescrizioni
 
                     tsDa = OraDa;
 
+                    // Without an end time no span can be measured.
                     if (oraA != null)
                     {
                         tsA = (short)oraA;
+                    }
+                    else
+                    {
+                        return null;
                     }
                     // Span in minutes, despite the name; dividing by 60 turns rate per hour into
                     // units, e.g. 0.8 over 240 minutes gives 3.2.

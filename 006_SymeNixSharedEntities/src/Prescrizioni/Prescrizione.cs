@@ -219,14 +219,14 @@ namespace SymeNix.SharedEntities.Prescrizioni
                 m_FarmaciTrattamenti = value;
                 m_FarmaciTrattamenti.CollectionChanged += (s, e) =>
                 {
-                    if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
+                    if (e.NewItems != null)
                     {
                         e.NewItems.Cast<FarmacoPrescrizione>().ToList().ForEach(t => t.PropertyChanged += UpdateUnitaTotali);
 
                     }
-                    // Only Add and Remove move handlers; Replace or Reset leave items unwired or
-                    // still wired.
-                    if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+                    // Items taken out (Remove, Replace) lose the handler; a Reset names no items,
+                    // so cleared items keep theirs.
+                    if (e.OldItems != null)
                     {
                         e.OldItems.Cast<FarmacoPrescrizione>().ToList().ForEach(t => t.PropertyChanged -= UpdateUnitaTotali);
                     }

@@ -243,20 +243,22 @@ namespace SymeNix.SharedEntities.Prescrizioni
             set
             {
                 m_DietaValori = value;
-                // Subscribes to the new collection so that items added later also report Cal and
-                // Carb edits. Removed items are unsubscribed, so they stop raising total changes
-                // on this object.
+                // Subscribes to the new collection so that items added or put in place later also
+                // report Cal and Carb edits. Removed or replaced items are unsubscribed, so they stop
+                // raising total changes on this object. Every change of the list changes the totals.
                 m_DietaValori.CollectionChanged += (s, e) =>
                 {
-                    if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add)
+                    if (e.NewItems != null)
                     {
                         e.NewItems.Cast<DietaValore>().ToList().ForEach(t => t.PropertyChanged += SommaTotale);
                     }
 
-                    if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove)
+                    if (e.OldItems != null)
                     {
                         e.OldItems.Cast<DietaValore>().ToList().ForEach(t => t.PropertyChanged -= SommaTotale);
                     }
+                    OnPropertyChanged("CalSum");
+                    OnPropertyChanged("CarbSum");
                 };
                 // Items already in the assigned collection are hooked here, because
                 // CollectionChanged only reports changes made after subscription.

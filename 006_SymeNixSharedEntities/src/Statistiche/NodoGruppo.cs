@@ -68,8 +68,16 @@ namespace SymeNix.SharedEntities.Statistiche
         }
 
         /// <summary>
-        /// Empty nested groups are dropped, so "( A AND ( ) )" never appears. For example, two
-        /// criteria A and B under OR give "( A OR B )".
+        /// True when a criterion stands somewhere below this group.
+        /// </summary>
+        private bool HaCriteri()
+        {
+            return NodiFigli.Any(x => x is NodoCriterio || (x is NodoGruppo && (x as NodoGruppo).HaCriteri()));
+        }
+
+        /// <summary>
+        /// Nested groups with no criterion below them are dropped, so "( A AND ( ) )" never
+        /// appears. For example, two criteria A and B under OR give "( A OR B )".
         /// </summary>
         public override string ToString()
         {
@@ -80,7 +88,7 @@ namespace SymeNix.SharedEntities.Statistiche
                                               string.Join
                                                         (string.Format(" {0} ", Operatore),
                                                         NodiFigli.Where(x => (x is NodoCriterio ||
-                                                                             (x is NodoGruppo && (x as NodoGruppo).NodiFigli.Any())))
+                                                                             (x is NodoGruppo && (x as NodoGruppo).HaCriteri())))
                                                         )));
             }
             else
@@ -93,7 +101,7 @@ namespace SymeNix.SharedEntities.Statistiche
                                               string.Join
                                                         (string.Format(" {0} ", Operatori.OR),
                                                         NodiFigli.Where(x => (x is NodoCriterio ||
-                                                                             (x is NodoGruppo && (x as NodoGruppo).NodiFigli.Any())))
+                                                                             (x is NodoGruppo && (x as NodoGruppo).HaCriteri())))
                                                         )));
 
 
