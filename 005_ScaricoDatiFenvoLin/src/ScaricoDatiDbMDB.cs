@@ -75,11 +75,16 @@ namespace ScaricoDatiFenvoLin
         /// <summary>
         /// Inserts every reading, then one extra row with IdDato 55 dated at the latest reading,
         /// which UltimoScarico later reads as the last download date. Returns the number of
-        /// inserted rows, e.g. 10 readings give 11, or -1 with lastErr set.
+        /// inserted rows, e.g. 10 readings give 11, or -1 with lastErr set. No readings write
+        /// nothing and give 0.
         /// </summary>
         public int SalvaGlicemie(int IdAna, string StrumentoSN, DatiStrumento[] DS, int idLogin)
         {
             int ret = 0;
+            if (DS.Length == 0)
+            {
+                return ret;
+            }
             int IdRec = 0;
             DateTime maxCampionamento = new DateTime();
             try
@@ -107,8 +112,6 @@ namespace ScaricoDatiFenvoLin
                 // Creo oggetto comando
                 strSQL = "INSERT INTO AutoControlloDati (IdAna,IDRec,IdMeter,Data,IDDato,Valore,IdEvento,IdLoginInput,DataInput,IdOrigine,Commento) VALUES (@IdAna,@IDRec,@IdMeter,@Data,@IDDato,@Valore,NULL,@IdLoginInput,NOW,0,@Commento) ";
 
-                // An empty array inserts no readings, but the marker row is still written, dated
-                // at the default DateTime.
                 foreach (DatiStrumento ds in DS)
                 {
                     using (OleDbCommand cmd = new OleDbCommand(strSQL, this._cnDB))
@@ -170,9 +173,6 @@ namespace ScaricoDatiFenvoLin
                     ret += cmd.ExecuteNonQuery();
                     IdRec++;
                 }
-                // On an exception this is skipped, so the connection stays open until the next
-                // OpenConnection call.
-                CloseConnection();
             }
             catch (OleDbException ex)
             {
@@ -184,6 +184,10 @@ namespace ScaricoDatiFenvoLin
             {
                 ret = -1;
                 _lastErr = String.Format("Funzione: {0}\n Message: {1}\n numeroErrore: {2}\n Stack Trace:\n {3}", ex.TargetSite.Name, ex.Message, ret.ToString(), ex.StackTrace);
+            }
+            finally
+            {
+                CloseConnection();
             }
             return ret;
         }
@@ -259,8 +263,8 @@ namespace ScaricoDatiFenvoLin
                 if (retVal < 0)
                     return retVal;
 
-                // The column holds 20 characters. The '%' added below can take the length to 21
-                // while the parameter size is 20.
+                // The column holds 20 characters; the '%' added below takes the length to 21,
+                // the parameter size.
                 if (DaRicercare.Length > 20)
                     DaRicercare = DaRicercare.Substring(0, 20); //è un campo varchar 20 la stringa col *
                 // Creo oggetto comando
@@ -291,7 +295,7 @@ namespace ScaricoDatiFenvoLin
                     // position.
                     cmd.Parameters.Add("@IdCentro", OleDbType.Integer);
                     cmd.Parameters["@IdCentro"].Value = IdCentro;
-                    cmd.Parameters.Add("@daricercare", OleDbType.VarChar, 20);
+                    cmd.Parameters.Add("@daricercare", OleDbType.VarChar, 21);
                     cmd.Parameters["@daricercare"].Value = DaRicercare + "%";
 
                     using (OleDbDataReader rdr = cmd.ExecuteReader())
@@ -331,8 +335,6 @@ namespace ScaricoDatiFenvoLin
                         }
                     }
                 }
-                // On an exception this is skipped, so the connection stays open.
-                CloseConnection();
             }
 
             catch (OleDbException ex)
@@ -344,6 +346,10 @@ namespace ScaricoDatiFenvoLin
             {
                 retVal =  -99;
                 this._lastErr = ex.Message + "; " + ex.Source + "; " + ex.StackTrace;
+            }
+            finally
+            {
+                CloseConnection();
             }
             return retVal;
         }
@@ -395,7 +401,6 @@ namespace ScaricoDatiFenvoLin
                         rdr.Close();
                     }
                 }
-                CloseConnection();
             }
 
             catch (OleDbException ex)
@@ -407,6 +412,10 @@ namespace ScaricoDatiFenvoLin
             {
                 retVal = -99;
                 this._lastErr = ex.Message + "; " + ex.Source + "; " + ex.StackTrace;
+            }
+            finally
+            {
+                CloseConnection();
             }
             return retVal;
         }
@@ -580,7 +589,7 @@ namespace ScaricoDatiFenvoLin
 
         /// <summary>
         /// Builds a lookup by IdDato, so Autocontrollo[id] gives the description and unlisted ids
-        /// give "". Non-OleDb errors are swallowed and still return 0.
+        /// give "". Any error returns -1.
         /// </summary>
         public int CaricaAutocontrollo(ref string[] Autocontrollo)
         {
@@ -643,7 +652,9 @@ namespace ScaricoDatiFenvoLin
                 retVal = -1;
             }
             catch (Exception )
-            {}
+            {
+                retVal = -1;
+            }
             finally
             {
                 CloseConnection();
@@ -670,24 +681,33 @@ namespace ScaricoDatiFenvoLin
             string testo = null;
             ///la select controlla l'impostazione dell'abilitazione.
             ///l'indirizzo da usare è il primo dell'elenco in Testo
-            using (OleDbCommand cmd = new OleDbCommand(apertura, this._cnDB))
+            try
             {
-                using (OleDbDataReader rdr = cmd.ExecuteReader())
+                using (OleDbCommand cmd = new OleDbCommand(apertura, this._cnDB))
                 {
-                    if (rdr.Read())
+                    using (OleDbDataReader rdr = cmd.ExecuteReader())
                     {
-                        // An IdScelta of -1 means enabled; this is read as Int16.
-                        if (!rdr.IsDBNull(0) && rdr.GetInt16(0) == -1)
+                        if (rdr.Read())
                         {
-                            attivo = true;
+                            // An IdScelta of -1 means enabled; this is read as Int16.
+                            if (!rdr.IsDBNull(0) && rdr.GetInt16(0) == -1)
+                            {
+                                attivo = true;
+                            }
+                            if (!rdr.IsDBNull(1))
+                            {
+                                testo = rdr.GetString(1);
+                            }
                         }
-                        if (!rdr.IsDBNull(1))
-                        {
-                            testo = rdr.GetString(1);
-                        }
+                        rdr.Close();
                     }
-                    rdr.Close();
                 }
+            }
+            catch
+            {
+                // A failed query closes the connection before its error goes on.
+                CloseConnection();
+                throw;
             }
             if (attivo && !string.IsNullOrEmpty(testo))
             {
@@ -706,8 +726,8 @@ namespace ScaricoDatiFenvoLin
         }
 
         /// <summary>
-        /// Throws on connection failure. An exception from a query skips the close, leaving the
-        /// connection open.
+        /// Throws on connection failure. An exception from a query closes the connection and goes
+        /// on to the caller.
         /// </summary>
         public bool IsPazeinteAttivoScambioMscPazienti(int IdAna, out string SerialeScambioDatiMsc)
         {
@@ -719,26 +739,35 @@ namespace ScaricoDatiFenvoLin
             ///la select controlla l'impostazione dell'abilitazione.
             string apertura = "Select Count(*) Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" + IdAna.ToString();
             bool attivo = false;            
-            using (OleDbCommand cmd = new OleDbCommand(apertura, this._cnDB))
+            try
             {
-                object presenza = cmd.ExecuteScalar();
-                if (presenza != null && presenza != DBNull.Value)
-                {
-                    attivo = Convert.ToInt32(presenza) >= 1;
-                }
-            }
-            if (attivo)
-            {
-                // When several enabled rows exist, ExecuteScalar takes the serial from the first
-                // one returned.
-                using (OleDbCommand cmd = new OleDbCommand("Select SerialeMeter Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" + IdAna.ToString(), this._cnDB))
+                using (OleDbCommand cmd = new OleDbCommand(apertura, this._cnDB))
                 {
                     object presenza = cmd.ExecuteScalar();
                     if (presenza != null && presenza != DBNull.Value)
                     {
-                        SerialeScambioDatiMsc = Convert.ToString(presenza);
+                        attivo = Convert.ToInt32(presenza) >= 1;
                     }
                 }
+                if (attivo)
+                {
+                    // When several enabled rows exist, ExecuteScalar takes the serial from the first
+                    // one returned.
+                    using (OleDbCommand cmd = new OleDbCommand("Select SerialeMeter Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" + IdAna.ToString(), this._cnDB))
+                    {
+                        object presenza = cmd.ExecuteScalar();
+                        if (presenza != null && presenza != DBNull.Value)
+                        {
+                            SerialeScambioDatiMsc = Convert.ToString(presenza);
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                // A failed query closes the connection before its error goes on.
+                CloseConnection();
+                throw;
             }
             ///in caso di errore ritorno errore, blocca le operazioni
             if (this.CloseConnection() < 0)

@@ -146,16 +146,20 @@ namespace ScaricoDatiFenvoLin
         /// Writes one AutoControlloDati row per reading, plus a note row for every reading whose
         /// Nota is non-empty. After those it adds one more row with IDDato 55 that records the
         /// download. Returns the number of AutoControlloDati rows inserted, counting that marker
-        /// row but not the notes, or -1 on failure. With three readings the result is 4.
+        /// row but not the notes, or -1 on failure. With three readings the result is 4; with
+        /// none nothing is written and the result is 0.
         /// </summary>
         public int SalvaGlicemie(int IdAna, string StrumentoSN, DatiStrumento[] DS, int idLogin)
         {
             int retValue = 0;      //Ritorna il numero dei dati inseriti
+            if (DS.Length == 0)
+            {
+                return retValue;
+            }
 
             // Stays 0 when the patient has no rows yet, so numbering then starts at 0.
             int Progressivo = 0;                
-            // Starts at DateTime.MinValue and ends up as the latest reading date. If DS is empty
-            // the marker row is written with this minimum date.
+            // Starts at DateTime.MinValue and ends up as the latest reading date.
             DateTime DataLetturaMax = new DateTime();
             DataLetturaMax = default(DateTime);
             int IdEvento;
@@ -310,9 +314,6 @@ namespace ScaricoDatiFenvoLin
                     retValue += command.ExecuteNonQuery();
                     Progressivo++;
                 }
-
-                // Reached only on success. The catch branches leave the connection as it was.
-                CloseConnection();
             }
 
 
@@ -325,6 +326,10 @@ namespace ScaricoDatiFenvoLin
             {
                 retValue = -1;
                 _lastErr = string.Format("Funzione: {0}\n Message: {1}\n numeroErrore: {2}\n Stack Trace:\n {3}", exp.TargetSite.Name, exp.Message, retValue.ToString(), exp.StackTrace);
+            }
+            finally
+            {
+                CloseConnection();
             }
  
 
@@ -498,7 +503,6 @@ namespace ScaricoDatiFenvoLin
                     }
                 }
 
-                CloseConnection();
             }
             catch (OleDbException oleExp)
             {
@@ -511,6 +515,10 @@ namespace ScaricoDatiFenvoLin
                 retValue = -99;
                 _lastErr = exp.Message + "; " + exp.Source + "; " + exp.StackTrace;
                 return retValue;
+            }
+            finally
+            {
+                CloseConnection();
             }
 
             return retValue;
@@ -578,7 +586,6 @@ namespace ScaricoDatiFenvoLin
                     }
                 }
 
-                CloseConnection();
             }
             catch (OleDbException oleExp)
             {
@@ -591,6 +598,10 @@ namespace ScaricoDatiFenvoLin
                 retValue = -99;
                 _lastErr = exp.Message + "; " + exp.Source + "; " + exp.StackTrace;
                 return retValue;
+            }
+            finally
+            {
+                CloseConnection();
             }
 
             return retValue;
@@ -802,7 +813,7 @@ namespace ScaricoDatiFenvoLin
 
         /// <summary>
         /// Builds a lookup array indexed directly by IdDato, so that Autocontrollo[id] gives its
-        /// description. Returns 0 on success and -1 on OLE DB errors.
+        /// description. Returns 0 on success and -1 on any error.
         /// </summary>
         public int CaricaAutocontrollo(ref string[] Autocontrollo)
         {
@@ -864,6 +875,7 @@ namespace ScaricoDatiFenvoLin
             }
             catch (Exception)
             {
+                retValue = -1;
                 return retValue;
             }
             finally
@@ -892,26 +904,35 @@ namespace ScaricoDatiFenvoLin
 
             Boolean attiva = false;
             string ipServerScambioDati = null;
-            using (OleDbCommand cmdImpMod = new OleDbCommand(controllaVersio, _cnDB))
+            try
             {
-                using (OleDbDataReader rd = cmdImpMod.ExecuteReader())
+                using (OleDbCommand cmdImpMod = new OleDbCommand(controllaVersio, _cnDB))
                 {
-                    // Only the first row is read. When both a global row and a centre row exist,
-                    // which one wins depends on the order the database returns them, because there
-                    // is no ORDER BY.
-                    if (rd.Read())
+                    using (OleDbDataReader rd = cmdImpMod.ExecuteReader())
                     {
-                        if (!rd.IsDBNull(0) && Convert.ToInt32(rd.GetDecimal(0)) == -1)
+                        // Only the first row is read. When both a global row and a centre row exist,
+                        // which one wins depends on the order the database returns them, because there
+                        // is no ORDER BY.
+                        if (rd.Read())
                         {
-                            attiva = true;
+                            if (!rd.IsDBNull(0) && Convert.ToInt32(rd.GetDecimal(0)) == -1)
+                            {
+                                attiva = true;
+                            }
+                            if (!rd.IsDBNull(1))
+                            {
+                                ipServerScambioDati = rd.GetString(1);
+                            }
                         }
-                        if (!rd.IsDBNull(1))
-                        {
-                            ipServerScambioDati = rd.GetString(1);
-                        }
+                        rd.Close();
                     }
-                    rd.Close();
                 }
+            }
+            catch
+            {
+                // A failed query closes the connection before its error goes on.
+                CloseConnection();
+                throw;
             }
             // IndirizzoServer is left null when the setting is inactive or Testo is empty.
             if (attiva && !String.IsNullOrEmpty(ipServerScambioDati))
@@ -948,27 +969,36 @@ namespace ScaricoDatiFenvoLin
             }
             string controllaPresenza = "Select Count(*) Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" + IdAna.ToString() ;
             Boolean attivo = false;
-            using (OleDbCommand cmdImpMod = new OleDbCommand(controllaPresenza, _cnDB))
+            try
             {
-                Object risultato = cmdImpMod.ExecuteScalar();
-                if ((risultato != null) && (risultato != DBNull.Value))
-                {
-                    attivo = (Convert.ToInt32(risultato) >= 1);
-                }
-            }
-
-            if (attivo)
-            {
-                // ExecuteScalar takes the first row only. If several enabled rows exist for the
-                // patient, which serial is returned is not determined.
-                using (OleDbCommand cmdImpMod = new OleDbCommand("Select SerialeMeter Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" +IdAna.ToString(), _cnDB))
+                using (OleDbCommand cmdImpMod = new OleDbCommand(controllaPresenza, _cnDB))
                 {
                     Object risultato = cmdImpMod.ExecuteScalar();
                     if ((risultato != null) && (risultato != DBNull.Value))
                     {
-                        SerialeScambioDatiMsc = Convert.ToString(risultato);
+                        attivo = (Convert.ToInt32(risultato) >= 1);
                     }
                 }
+
+                if (attivo)
+                {
+                    // ExecuteScalar takes the first row only. If several enabled rows exist for the
+                    // patient, which serial is returned is not determined.
+                    using (OleDbCommand cmdImpMod = new OleDbCommand("Select SerialeMeter Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" +IdAna.ToString(), _cnDB))
+                    {
+                        Object risultato = cmdImpMod.ExecuteScalar();
+                        if ((risultato != null) && (risultato != DBNull.Value))
+                        {
+                            SerialeScambioDatiMsc = Convert.ToString(risultato);
+                        }
+                    }
+                }
+            }
+            catch
+            {
+                // A failed query closes the connection before its error goes on.
+                CloseConnection();
+                throw;
             }
 
             if (CloseConnection() < 0)

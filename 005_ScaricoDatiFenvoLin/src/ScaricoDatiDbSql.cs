@@ -114,6 +114,8 @@ namespace ScaricoDatiFenvoLin
         public int SalvaGlicemie(int IdAna, string StrumentoSN, DatiStrumento[] DS,int idLogin)
         {
             int rit = 0;
+            // With no readings there is nothing to save and no date for the marker row.
+            if (DS.Length == 0) return rit;
             int myidRec = 0;
             DateTime DataUltimoScarico;
             DataUltimoScarico = new DateTime();
@@ -146,8 +148,7 @@ namespace ScaricoDatiFenvoLin
                     using (SqlCommand cmd = new SqlCommand(StrSql, _cnDB))
                     {
                         // The latest reading date is tracked across the whole batch. It becomes
-                        // the date of the marker row written after the loop. If DS is empty it
-                        // stays at DateTime's default value.
+                        // the date of the marker row written after the loop.
                         if (DataUltimoScarico < ds.Data)
                             DataUltimoScarico = ds.Data;
                         cmd.Parameters.Add("@IdAna", System.Data.SqlDbType.Int);
@@ -234,7 +235,6 @@ namespace ScaricoDatiFenvoLin
                     rit += cmd.ExecuteNonQuery();
                     myidRec += 1;
                 }
-                CloseConnection();
             }
             catch (SqlException sqlEx)
             {
@@ -248,6 +248,7 @@ namespace ScaricoDatiFenvoLin
                 _lastErr = string.Format("Funzione: {0}\n Message: {1}\n numeroErrore: {2}\n Stack Trace:\n {3}",
                                  e.TargetSite.Name, e.Message, rit.ToString(), e.StackTrace);
             }
+            finally { CloseConnection(); }
             return rit;
         }
 
@@ -416,7 +417,6 @@ namespace ScaricoDatiFenvoLin
                         dr.Close();
                     }
                 }
-                CloseConnection();
             } 
             catch (SqlException ex) 
             {
@@ -428,6 +428,7 @@ namespace ScaricoDatiFenvoLin
                 rit = -99;
                 _lastErr = ex.Message + "; " + ex.Source + "; " + ex.StackTrace;
             }
+            finally { CloseConnection(); }
             return rit;
         }
 
@@ -570,7 +571,7 @@ namespace ScaricoDatiFenvoLin
 
         /// <summary>
         /// Builds a lookup array indexed by IdDato, so Autocontrollo[id] gives that code's trimmed
-        /// description. Ids with no row keep an empty string.
+        /// description. Ids with no row keep an empty string. Any error gives -1.
         /// </summary>
         public int CaricaAutocontrollo(ref string[] Autocontrollo) 
         {
@@ -617,6 +618,7 @@ namespace ScaricoDatiFenvoLin
                 rit = -1;
             } 
             catch (Exception){
+                rit = -1;
             }
             finally { CloseConnection(); }
             return rit;
@@ -640,20 +642,29 @@ namespace ScaricoDatiFenvoLin
             string StrSql = "Select IdScelta,Testo from ImpostazioniModuli where IdFunzione=136 AND (IdCentro=0 OR IdCentro=" + IdCentro.ToString() +") " ;
             bool EsitoVerifica = false;
             string TestoImpostazione = null;
-            using (SqlCommand cmd = new SqlCommand(StrSql, _cnDB))
+            try
             {
-                using (SqlDataReader dr = cmd.ExecuteReader())
+                using (SqlCommand cmd = new SqlCommand(StrSql, _cnDB))
                 {
-                    if (dr.Read())
+                    using (SqlDataReader dr = cmd.ExecuteReader())
                     {
-                        // IdScelta -1 means enabled. GetInt16 expects a smallint column.
-                        if (!dr.IsDBNull(0) && dr.GetInt16(0) == -1)
-                            EsitoVerifica = true;
-                        if (!dr.IsDBNull(1))
-                            TestoImpostazione = dr.GetString(1);
+                        if (dr.Read())
+                        {
+                            // IdScelta -1 means enabled. GetInt16 expects a smallint column.
+                            if (!dr.IsDBNull(0) && dr.GetInt16(0) == -1)
+                                EsitoVerifica = true;
+                            if (!dr.IsDBNull(1))
+                                TestoImpostazione = dr.GetString(1);
+                        }
+                         dr.Close();
                     }
-                     dr.Close();
                 }
+            }
+            catch
+            {
+                // A failed query closes the connection before its error goes on.
+                CloseConnection();
+                throw;
             }
             if (EsitoVerifica && !string.IsNullOrEmpty(TestoImpostazione))
             {
@@ -686,20 +697,29 @@ namespace ScaricoDatiFenvoLin
             // matches, ExecuteScalar returns the serial from the first row.
             string StrSql = "Select Count(*) Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna="+IdAna.ToString();
             bool EsitoVerifica = false;
-            using (SqlCommand cmd = new SqlCommand(StrSql, _cnDB))
+            try
             {
-                object res = cmd.ExecuteScalar();
-                if (res != null && res != DBNull.Value)
-                    EsitoVerifica = Convert.ToInt32(res)>=1?true:false;
-            }
-            if (EsitoVerifica){
-               StrSql = "Select SerialeMeter Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" + IdAna.ToString();
                 using (SqlCommand cmd = new SqlCommand(StrSql, _cnDB))
                 {
                     object res = cmd.ExecuteScalar();
                     if (res != null && res != DBNull.Value)
-                        SerialeScambioDatiMsc=Convert.ToString( res);
+                        EsitoVerifica = Convert.ToInt32(res)>=1?true:false;
                 }
+                if (EsitoVerifica){
+                   StrSql = "Select SerialeMeter Presenza from  AnagDatiExtra WHERE AbilitatoPazienti = 1 AND IdAna=" + IdAna.ToString();
+                    using (SqlCommand cmd = new SqlCommand(StrSql, _cnDB))
+                    {
+                        object res = cmd.ExecuteScalar();
+                        if (res != null && res != DBNull.Value)
+                            SerialeScambioDatiMsc=Convert.ToString( res);
+                    }
+                }
+            }
+            catch
+            {
+                // A failed query closes the connection before its error goes on.
+                CloseConnection();
+                throw;
             }
             if (CloseConnection()<0)
                 throw new Exception("Errore (IsPazeinteAttivoScambioMscPazienti): Errore nella chiusura della connessione al database.");

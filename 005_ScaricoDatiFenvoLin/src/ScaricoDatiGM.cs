@@ -720,16 +720,18 @@ namespace ScaricoDatiFenvoLin
                     {
                         // For patients with DID telemedicine, the user picks which readings to
                         // save; closing without saving cancels the whole download.
-                        frmDatiDid DatiDid = new frmDatiDid(_cnDB, LDati.ToArray(), ScaricaPaziente);
-                        DatiDid.ShowDialog();
-                        if (DatiDid.SalvaDati)
+                        using (frmDatiDid DatiDid = new frmDatiDid(_cnDB, LDati.ToArray(), ScaricaPaziente))
                         {
-                            LDati = DatiDid.DatiDaSalvare;
-                        }
-                        else
-                        {
-                            RaiseAvvisiStatoScarico("Scarico dati annullato.");
-                            return 0;
+                            DatiDid.ShowDialog();
+                            if (DatiDid.SalvaDati)
+                            {
+                                LDati = DatiDid.DatiDaSalvare;
+                            }
+                            else
+                            {
+                                RaiseAvvisiStatoScarico("Scarico dati annullato.");
+                                return 0;
+                            }
                         }
                     }
 

@@ -194,8 +194,47 @@ namespace FenvoLin.Tests
                 DateTime last = DateTime.MinValue;
                 Assert.Equal(-1, t.Db.UltimoScarico(1, "SN100", "meter", ref last));
                 Assert.Contains("AutoControlloDati", t.Db.lastErr, StringComparison.OrdinalIgnoreCase);
-                Assert.Equal(-1, t.Db.SalvaGlicemie(1, "SN100", new DatiStrumento[0], 1));
+                Assert.Equal(-1, t.Db.SalvaGlicemie(1, "SN100", new[] { new DatiStrumento { Data = T0, Valore = 90, IdDato = 1 } }, 1));
                 Assert.Contains("AutoControlloDati", t.Db.lastErr, StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
+        [Theory, InlineData(0), InlineData(1), InlineData(2)]
+        public void Errors_CloseTheConnectionForTheNextCall(int tipoDB)
+        {
+            using (var t = new TestDb(tipoDB))
+            {
+                // After each failure the next call must open the shared connection again.
+                bool did = false;
+                t.Exec("UPDATE AnagDati SET DDN='?' WHERE IdAna=1");
+                Paziente p;
+                Assert.True(t.Db.CaricaPaziente(1, out p) < 0);
+                Assert.Equal(0, t.Db.PazienteConTelemedicinaDID(1, ref did));
+                Paziente[] trovati;
+                Assert.True(t.Db.CercaPaziente(TipoRicercaPaziente.RicercaPerCognome, "Rossi", 1, out trovati) < 0);
+                Assert.Equal(0, t.Db.PazienteConTelemedicinaDID(1, ref did));
+
+                t.Exec("DROP TABLE ImpostazioniModuli; DROP TABLE AnagDatiExtra;");
+                string testo;
+                Assert.ThrowsAny<Exception>(() => t.Db.IsAttivoScambioDatiMscPazienti(1, out testo));
+                Assert.Equal(0, t.Db.PazienteConTelemedicinaDID(1, ref did));
+                Assert.ThrowsAny<Exception>(() => t.Db.IsPazeinteAttivoScambioMscPazienti(1, out testo));
+                Assert.Equal(0, t.Db.PazienteConTelemedicinaDID(1, ref did));
+
+                t.Exec("CREATE TRIGGER pieno BEFORE INSERT ON AutoControlloDati BEGIN SELECT RAISE(ABORT, 'disco pieno'); END;");
+                Assert.Equal(-1, t.Db.SalvaGlicemie(1, "SN100", new[] { new DatiStrumento { Data = T0, Valore = 110, IdDato = 1 } }, 9));
+                Assert.Contains("disco pieno", t.Db.lastErr);
+                Assert.Equal(0, t.Db.PazienteConTelemedicinaDID(1, ref did));
+
+                // No readings: nothing to save, and no marker row with an empty date.
+                t.Exec("DROP TRIGGER pieno");
+                Assert.Equal(0, t.Db.SalvaGlicemie(1, "SN100", new DatiStrumento[0], 9));
+                Assert.Equal(0L, t.Num("SELECT COUNT(*) FROM AutoControlloDati"));
+
+                // An error while filling the descriptions is an error, not an empty success.
+                t.Exec("INSERT INTO Autocontrollo VALUES (-1, 'fuori scala')");
+                string[] descr = null;
+                Assert.Equal(-1, t.Db.CaricaAutocontrollo(ref descr));
             }
         }
     }
