@@ -117,15 +117,15 @@ namespace SymeNix.DatiComuni
             return path;
         }
 
-        //salva la configurazione di default
+        //salva la configurazione di default; un cambio di livello vale dopo il salvataggio
         public int SaveConfiguration()
         {
             int ritorno = -1;
             _lastErr = "";
             try
             {
-                chkChangeLevel();
                 _config.Save();
+                chkChangeLevel();
                 ritorno = 1;
             }
             catch (Exception config)

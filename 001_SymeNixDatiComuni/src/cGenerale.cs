@@ -25,6 +25,8 @@ namespace SymeNix.DatiComuni
         private static extern int GetUserProfileDirectory(int hToken, string lpProfileDir, ref int lpcchSize);
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
         private static extern int GetWindowsDirectory(string lpBuffer, int nSize);
+        [DllImport("kernel32", CharSet = CharSet.Unicode)]
+        private static extern int CloseHandle(int hObject);
         [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString", CharSet = CharSet.Unicode)]
         private static extern int WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFileName);
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
@@ -106,7 +108,9 @@ namespace SymeNix.DatiComuni
 				if(OpenProcessToken(GetCurrentProcess(),Token_Value, ref hToken) == 0)
 					return string.Empty;
 
-				if(GetUserProfileDirectory(hToken,lpProfileDir, ref cchSize) == 0)	
+				int esito = GetUserProfileDirectory(hToken,lpProfileDir, ref cchSize);
+				CloseHandle(hToken);
+				if(esito == 0)
 					return string.Empty;
 			
 				lpProfileDir = StripTerminator(lpProfileDir);
