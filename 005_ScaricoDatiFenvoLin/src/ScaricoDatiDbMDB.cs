@@ -665,8 +665,7 @@ namespace ScaricoDatiFenvoLin
         #region  SCAMBIO DATI msc_PAZIENTI
         /// <summary>
         /// Unlike the other methods, this one throws on connection failure. Only the first matching
-        /// row is read, and with no ORDER BY it may be either the centre-0 row or the
-        /// specific-centre row.
+        /// row is read: the specific-centre row when there is one, else the centre-0 row.
         /// </summary>
         public bool IsAttivoScambioDatiMscPazienti(int IdCentro, out string IndirizzoServer)
         {
@@ -676,7 +675,7 @@ namespace ScaricoDatiFenvoLin
             if (this.OpenConnection() < 0)
                 throw new Exception("Errore (IsAttivoScambioDatiMscPazienti): Errore nell'apertura della connessione con il database.");
 
-            string apertura = "Select IdScelta,Testo from ImpostazioniModuli where IdFunzione=136 AND (IdCentro=0 OR IdCentro="+IdCentro.ToString()+") ";
+            string apertura = "Select IdScelta,Testo from ImpostazioniModuli where IdFunzione=136 AND (IdCentro=0 OR IdCentro="+IdCentro.ToString()+") ORDER BY IdCentro DESC";
             bool attivo = false;
             string testo = null;
             ///la select controlla l'impostazione dell'abilitazione.
@@ -799,9 +798,8 @@ namespace ScaricoDatiFenvoLin
                 string strCmd = "UPDATE AnagDatiExtra SET AbilitatoPazienti =" + AttDisatt + " ,SerialeMeter=@SerialeMeter WHERE IdAna=" + IdAna.ToString();
                 using (OleDbCommand cmd = new OleDbCommand(strCmd, this._cnDB))
                 {
-                    // A null serial passed to AddWithValue is not turned into DBNull, so the
-                    // command fails and -1 is returned.
-                    cmd.Parameters.AddWithValue("@SerialeMeter", NuovoSerialeMeter);
+                    // A null serial is written as NULL through DBNull.
+                    cmd.Parameters.AddWithValue("@SerialeMeter", (object)NuovoSerialeMeter ?? DBNull.Value);
                     cmd.ExecuteNonQuery();
                     retVal = 1;
                 }

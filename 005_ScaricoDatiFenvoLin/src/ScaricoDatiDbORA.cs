@@ -417,8 +417,8 @@ namespace ScaricoDatiFenvoLin
                     return retValue;
                 }
 
-                // The text is capped at 20 characters to fit the 20-character :daricercare
-                // parameter.
+                // The text is capped at 20 characters so that, with the "%" added below, it fits
+                // the 21-character :daricercare parameter.
                 if (DaRicercare.Length > 20)
                 {
                     DaRicercare = DaRicercare.Substring(0, 20);
@@ -448,7 +448,7 @@ namespace ScaricoDatiFenvoLin
                 {
                     cmd.Parameters.Add(":IdCentro", OleDbType.Integer);
                     cmd.Parameters[":IdCentro"].Value = IdCentro;
-                    cmd.Parameters.Add(":daricercare", OleDbType.VarChar, 20);
+                    cmd.Parameters.Add(":daricercare", OleDbType.VarChar, 21);
                     // The appended "%" turns LIKE into a starts-with match. "Ros" matches "Rossi"
                     // and "Rosa". An empty search text therefore matches every patient of the
                     // centre.
@@ -900,7 +900,7 @@ namespace ScaricoDatiFenvoLin
                 throw new Exception("Errore (IsAttivoScambioDatiMscPazienti): Errore nell'apertura della connessione con il database.");
             }
 
-            string controllaVersio = "Select IdScelta,Testo from ImpostazioniModuli where IdFunzione=136 AND (IdCentro=0 OR IdCentro=" + IdCentro.ToString() + ") ";
+            string controllaVersio = "Select IdScelta,Testo from ImpostazioniModuli where IdFunzione=136 AND (IdCentro=0 OR IdCentro=" + IdCentro.ToString() + ") ORDER BY IdCentro DESC";
 
             Boolean attiva = false;
             string ipServerScambioDati = null;
@@ -911,8 +911,7 @@ namespace ScaricoDatiFenvoLin
                     using (OleDbDataReader rd = cmdImpMod.ExecuteReader())
                     {
                         // Only the first row is read. When both a global row and a centre row exist,
-                        // which one wins depends on the order the database returns them, because there
-                        // is no ORDER BY.
+                        // the centre row comes first.
                         if (rd.Read())
                         {
                             if (!rd.IsDBNull(0) && Convert.ToInt32(rd.GetDecimal(0)) == -1)
@@ -1026,9 +1025,8 @@ namespace ScaricoDatiFenvoLin
                 string valPazienteAttivoMscPazienti = PazienteAttivoMscPazienti ? "1" : "0";
                 using (OleDbCommand cmd = new OleDbCommand("UPDATE AnagDatiExtra SET AbilitatoPazienti =" + valPazienteAttivoMscPazienti + " ,SerialeMeter=:SerialeMeter WHERE IdAna=" + IdAna.ToString(), _cnDB))
                 {
-                    // AddWithValue with a null serial leaves the value unset and the command
-                    // fails. DBNull is what writes a NULL here.
-                    cmd.Parameters.AddWithValue(":SerialeMeter", NuovoSerialeMeter);
+                    // A null serial is written as NULL through DBNull.
+                    cmd.Parameters.AddWithValue(":SerialeMeter", (object)NuovoSerialeMeter ?? DBNull.Value);
                     cmd.ExecuteNonQuery();
                     retValue = 1;
                 }

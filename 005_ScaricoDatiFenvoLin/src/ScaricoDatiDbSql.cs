@@ -304,9 +304,8 @@ namespace ScaricoDatiFenvoLin
             {
                 rit=OpenConnection();
                 if (rit < 0) return rit;
-                // The search text is cut to 20 characters, which is the declared size of
-                // @daricercare. The trailing % added below is then left for the parameter size to
-                // handle.
+                // The search text is cut to 20 characters; with the trailing % added below it fits
+                // the 21 characters of @daricercare.
                 if (DaRicercare.Length > 20) DaRicercare = DaRicercare.Substring(0, 20);
                 //Seleziono i dati dalla tab AnagDati
                 string StrSql = "SELECT IdAna,IDMeter,CodCart,Nome,Cognome,Sesso,DDN FROM ANAGDATI WHERE IdAna >0 AND IdCentro=@IdCentro AND ";
@@ -328,7 +327,7 @@ namespace ScaricoDatiFenvoLin
                     cmd.Parameters.Add("@IdCentro", System.Data.SqlDbType.Int);cmd.Parameters["@IdCentro"].Value = IdCentro;
                     // The trailing % makes this a prefix search. For example, "Ros" matches every
                     // value that begins with Ros.
-                    cmd.Parameters.Add("@daricercare", System.Data.SqlDbType.VarChar, 20);cmd.Parameters["@daricercare"].Value = DaRicercare+'%';
+                    cmd.Parameters.Add("@daricercare", System.Data.SqlDbType.VarChar, 21);cmd.Parameters["@daricercare"].Value = DaRicercare+'%';
 
                     using (SqlDataReader dr = cmd.ExecuteReader()) 
                     {
@@ -638,8 +637,8 @@ namespace ScaricoDatiFenvoLin
                 throw new Exception("Errore (IsAttivoScambioDatiMscPazienti): Errore nell'apertura della connessione con il database.");
  
             // The filter can match both the center's own row and the row with IdCentro 0. Only the
-            // first row the reader returns is used, and the query sets no order.
-            string StrSql = "Select IdScelta,Testo from ImpostazioniModuli where IdFunzione=136 AND (IdCentro=0 OR IdCentro=" + IdCentro.ToString() +") " ;
+            // first row the reader returns is used, and the center's own row comes first.
+            string StrSql = "Select IdScelta,Testo from ImpostazioniModuli where IdFunzione=136 AND (IdCentro=0 OR IdCentro=" + IdCentro.ToString() +") ORDER BY IdCentro DESC" ;
             bool EsitoVerifica = false;
             string TestoImpostazione = null;
             try

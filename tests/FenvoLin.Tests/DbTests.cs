@@ -171,9 +171,9 @@ namespace FenvoLin.Tests
                 Assert.Equal(1, t.Db.UpdAnagDatiExtra(1, false, "SN300"));
                 Assert.False(t.Db.IsPazeinteAttivoScambioMscPazienti(1, out seriale));
                 Assert.Equal("SN300", t.Scalar("SELECT SerialeMeter FROM AnagDatiExtra WHERE IdAna=1"));
-                // Only the SQL Server class turns a null serial into "": OLE DB refuses a null value.
-                Assert.Equal(tipoDB == 0 ? 1 : -1, t.Db.UpdAnagDatiExtra(1, true, null));
-                Assert.Equal(tipoDB == 0 ? "" : "SN300", t.Scalar("SELECT SerialeMeter FROM AnagDatiExtra WHERE IdAna=1"));
+                // A null serial clears it: "" on SQL Server, NULL through OLE DB.
+                Assert.Equal(1, t.Db.UpdAnagDatiExtra(1, true, null));
+                Assert.Equal(tipoDB == 0 ? (object)"" : DBNull.Value, t.Scalar("SELECT SerialeMeter FROM AnagDatiExtra WHERE IdAna=1"));
                 Assert.Equal(1, t.Db.UpdAnagDatiExtraStatoSincronizzazione(1, 3));
                 Assert.Equal(3L, t.Num("SELECT StatoSincronizzazione FROM AnagDatiExtra WHERE IdAna=1"));
             }
