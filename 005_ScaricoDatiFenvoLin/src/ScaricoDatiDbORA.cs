@@ -502,7 +502,6 @@ namespace ScaricoDatiFenvoLin
                         }
                     }
                 }
-
             }
             catch (OleDbException oleExp)
             {
@@ -585,7 +584,6 @@ namespace ScaricoDatiFenvoLin
                         oleRD.Close();
                     }
                 }
-
             }
             catch (OleDbException oleExp)
             {
