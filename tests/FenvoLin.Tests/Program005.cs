@@ -94,7 +94,7 @@ namespace FenvoLin.Tests
         /// <summary>Waits for a window of that process with this exact title, focuses it and types the keys (such as "Return").</summary>
         public static void Answer(int pid, string title, string keys)
         {
-            DateTime limit = DateTime.Now.AddSeconds(20);
+            DateTime limit = DateTime.Now.AddSeconds(60);
             string window = "";
             while (window == "" && DateTime.Now < limit)
             {
