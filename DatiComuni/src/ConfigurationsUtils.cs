@@ -79,14 +79,14 @@ namespace SymeNix.DatiComuni
                 _lastLevel = _level;
                 ritorno = 1;
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 ritorno = -1;
                 _lastErr = String.Format("Funzione: {0}\n" +
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, ritorno.ToString(), config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, ritorno.ToString(), ex.StackTrace);
 
             }
             return ritorno;
@@ -128,14 +128,14 @@ namespace SymeNix.DatiComuni
                 chkChangeLevel();
                 ritorno = 1;
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 ritorno = -1;
                 _lastErr = String.Format("Funzione: {0}\n" +
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, ritorno.ToString(), config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, ritorno.ToString(), ex.StackTrace);
 
             }
             return ritorno;
@@ -163,14 +163,14 @@ namespace SymeNix.DatiComuni
 
                 ritorno = 1;
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 ritorno = -1;
                 _lastErr = String.Format("Funzione: {0}\n" +
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, ritorno.ToString(), config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, ritorno.ToString(), ex.StackTrace);
             }
             return ritorno;
         }
@@ -203,14 +203,14 @@ namespace SymeNix.DatiComuni
 
                 ritorno = 1;
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 ritorno = -1;
                 _lastErr = String.Format("Funzione: {0}\n" +
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, ritorno.ToString(), config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, ritorno.ToString(), ex.StackTrace);
             }
             return ritorno;
         }
@@ -225,13 +225,13 @@ namespace SymeNix.DatiComuni
                 chkChangeLevel();
                 section = _config.GetSection(sectionName);
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 _lastErr = String.Format("Funzione: {0}\n" +
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, "-1", config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, "-1", ex.StackTrace);
 
                 section = null;
             }
@@ -252,13 +252,13 @@ namespace SymeNix.DatiComuni
                     sectionRet = section.Sections[sectionName];
                 }
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 _lastErr = String.Format("Funzione: {0}\n" +
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, "-1", config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, "-1", ex.StackTrace);
 
                 sectionRet = null;
             }
@@ -317,7 +317,7 @@ namespace SymeNix.DatiComuni
 
                 ritorno = 1;
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 ritorno = -1;
 
@@ -325,7 +325,7 @@ namespace SymeNix.DatiComuni
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, ritorno.ToString(), config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, ritorno.ToString(), ex.StackTrace);
             }
 
             return ritorno;
@@ -404,7 +404,7 @@ namespace SymeNix.DatiComuni
 
                 ritorno = 1;
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 ritorno = -1;
 
@@ -412,7 +412,7 @@ namespace SymeNix.DatiComuni
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, ritorno.ToString(), config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, ritorno.ToString(), ex.StackTrace);
             }
 
             return ritorno;
@@ -484,7 +484,7 @@ namespace SymeNix.DatiComuni
 
                 ritorno = 1;
             }
-            catch (Exception config)
+            catch (Exception ex)
             {
                 ritorno = -1;
 
@@ -492,7 +492,7 @@ namespace SymeNix.DatiComuni
                         " Message: {1}\n" +
                         " numeroErrore: {2}\n" +
                         " Stack Trace:\n {3}",
-                            config.TargetSite.Name, config.Message, ritorno.ToString(), config.StackTrace);
+                            ex.TargetSite.Name, ex.Message, ritorno.ToString(), ex.StackTrace);
             }
 
             return ritorno;

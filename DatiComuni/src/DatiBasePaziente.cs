@@ -24,24 +24,20 @@ namespace SymeNix.DatiComuni
 			int ritorno=0;
 			try
 			{
-				int eta;
-				DateTime nascita=dataNascita;
 				DateTime dataRiferimento = DateTime.Today;
 				DateTime compleanno = DateTime.MinValue;
 				try
 				{
-					compleanno = new DateTime(dataRiferimento.Year,nascita.Month,nascita.Day);
+					compleanno = new DateTime(dataRiferimento.Year,dataNascita.Month,dataNascita.Day);
 				}
 				catch
 				{
 					compleanno = new DateTime(dataRiferimento.Year,3,1);
 				}
 				if (dataRiferimento.CompareTo(compleanno)>=0)
-					eta=(dataRiferimento.Year-nascita.Year);
+					ritorno=(dataRiferimento.Year-dataNascita.Year);
 				else
-					eta=(dataRiferimento.Year-nascita.Year-1);
-
-				ritorno = eta;
+					ritorno=(dataRiferimento.Year-dataNascita.Year-1);
 			}
 			catch
 			{

@@ -96,16 +96,13 @@ namespace SymeNix.DatiComuni
 		internal static string GetUserProfileDir()
 		{
 			Int32 hToken = 0;
-			Int32 Token_Value = 0;
 			Int32 cchSize = 255;
 
 			string lpProfileDir = new string('\0',255);
 			
 			try
 			{
-				Token_Value = TOKEN_QUERY;
-
-				if(OpenProcessToken(GetCurrentProcess(),Token_Value, ref hToken) == 0)
+				if(OpenProcessToken(GetCurrentProcess(),TOKEN_QUERY, ref hToken) == 0)
 					return string.Empty;
 
 				int esito = GetUserProfileDirectory(hToken,lpProfileDir, ref cchSize);
