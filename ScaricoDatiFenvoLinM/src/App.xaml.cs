@@ -125,7 +125,7 @@ namespace ScaricoDatiFenvoLinM
         {
             // The list includes this process, so a count above 1 means another copy with the same
             // process name is running.
-            return Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).ToList().Count > 1;
+            return Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace ScaricoDatiFenvoLinM
                                 protocolTypes |= SecurityProtocolType.Tls12;
                                 break;
                             case "tls13":
-                                protocolTypes |= (SecurityProtocolType)0x3000;
+                                protocolTypes |= SecurityProtocolType.Tls13;
                                 break;
                         }
                     }
