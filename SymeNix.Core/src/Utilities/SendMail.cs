@@ -14,7 +14,7 @@ namespace SymeNix.Core.Utilities
             {
                 if (m_Instance == null)
                 {
-                    m_Instance = CreateIntance();
+                    m_Instance = CreateInstance();
                 }
                 return m_Instance;
             }
@@ -26,7 +26,7 @@ namespace SymeNix.Core.Utilities
         /// Crea una nuova istanza del client SMTP
         /// </summary>
         /// <returns></returns>
-        private static SendMail CreateIntance()
+        private static SendMail CreateInstance()
         {
             //Creazione di una nuova instanza
             var sendMail = new SendMail();

@@ -6,7 +6,7 @@ using System.Linq;
 namespace SymeNix.Core.Utilities
 {
     /// <summary>
-    /// Cet of static methods that convert the SQL Server type names 
+    /// Set of static methods that convert the SQL Server type names 
     /// returned by DatabaseConnector into corresponding .NET types 
     /// and ADO.NET SqlDbType enumeration values.
     /// </summary>

@@ -9,7 +9,7 @@ namespace SymeNix.Core.Utilities
         {
             if (BGNumPerDay != null && ValuePerDay != null)
             {
-                var checkNeutral = Math.Round(Convert.ToInt32(BGNumPerDay) * 0.75, 1);
+                var checkNeutral = Math.Round(BGNumPerDay.Value * 0.75, 1);
 
                 if (ValuePerDay >= BGNumPerDay)
                 {
@@ -107,8 +107,6 @@ namespace SymeNix.Core.Utilities
         
         public static TileStatus GetStatoAverageBG(double? AverageBG, int NormalDown, int NormalUp, int Hypo, int Hyper)
         {
-            TileStatus GlicemiaMedia = TileStatus.NOSTATUS;
-
             if (AverageBG != null && AverageBG > 0.01)
             {
                 if (AverageBG >= NormalDown && AverageBG <= NormalUp)
@@ -125,7 +123,7 @@ namespace SymeNix.Core.Utilities
                 }
             }
 
-            return GlicemiaMedia;
+            return TileStatus.NOSTATUS;
         }
 
         public static double GetMonthsNumber(DateTime dataDa, DateTime dataA)

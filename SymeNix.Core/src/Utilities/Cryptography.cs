@@ -26,16 +26,16 @@ namespace SymeNix.Core.Utilities
             return UTF8.GetString(InputByteArray);
         }
 
-        private static byte[] Transform(byte[] input,ICryptoTransform cryptoTransofm)
+        private static byte[] Transform(byte[] input,ICryptoTransform cryptoTransform)
         {
             MemoryStream memStream = new MemoryStream();
-            CryptoStream crypostream = new CryptoStream(memStream,cryptoTransofm, CryptoStreamMode.Write);
-            crypostream.Write(input, 0, input.Length);
-            crypostream.FlushFinalBlock();
+            CryptoStream cryptoStream = new CryptoStream(memStream,cryptoTransform, CryptoStreamMode.Write);
+            cryptoStream.Write(input, 0, input.Length);
+            cryptoStream.FlushFinalBlock();
             memStream.Position = 0;
             byte[] result = memStream.ToArray();
             memStream.Close();
-            crypostream.Close();
+            cryptoStream.Close();
             return result;
         }
 
@@ -62,7 +62,7 @@ namespace SymeNix.Core.Utilities
             {
                 if (sha256 != null)
                 {
-                    (sha256 as IDisposable).Dispose();
+                    sha256.Dispose();
                     sha256 = null;
                 }
             }
