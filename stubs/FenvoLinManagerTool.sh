@@ -7,4 +7,4 @@ work=${FENVOLIN_WORK:-$top/run}
 mkdir -p "$work"
 [ -f "$work/gateway.json" ] || cp "$top/stubs/DownloadDataGtw/gateway-sample.json" "$work/gateway.json"
 export FENVOLIN_GATEWAY="${FENVOLIN_GATEWAY:-$work/gateway.json}" MONO_IOMAP=all
-exec mono "$top/004_FenvoLinManagerTool/bin/Debug/net48/FenvoLinManagerTool.exe" "$@"
+exec mono "$top/FenvoLinManagerTool/bin/Debug/net48/FenvoLinManagerTool.exe" "$@"

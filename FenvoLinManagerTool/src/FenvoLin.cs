@@ -61,7 +61,7 @@ namespace FenvoLinManagerTool
             return myDwnDataGtw.GtwHidWifiCommand(cmd, out result);
         }
 
-        public int GtwHidGetSSIDnfo(out string[] ssid)
+        public int GtwHidGetSSIDInfo(out string[] ssid)
         {
             return myDwnDataGtw.GtwHidGetSSIDList(out ssid);
         }

@@ -390,14 +390,13 @@ namespace FenvoLinManagerTool
                                         Application.DoEvents();
                                     }
 
-                                    bool enable = true;
                                     outstr = String.Format(Properties.Resources.CONFIGURAZIONE_GM_INCORSO);
                                     _listBoxInfo.Items.Add(outstr);
                                     Application.DoEvents();
 
                                     //abilito gli strumenti gestiti
-                                    int[] MeterId_arrary = { 3, 20, 30, 70, 80, 81, 82, 85, 90, 91, 41, 42, 43, 44, 45, 100, 101, 61, 62, 60, 110, 132, 131, 130, 133, 134, 136, 135, 140, 137, 160, 170, 171, 200, 138, 150, 151, 152, 153, 172, 173, 176, 178, 177, 179 };
-                                    EnableDisableMeterMulti(MeterId_arrary, enable, false);
+                                    int[] MeterId_array = { 3, 20, 30, 70, 80, 81, 82, 85, 90, 91, 41, 42, 43, 44, 45, 100, 101, 61, 62, 60, 110, 132, 131, 130, 133, 134, 136, 135, 140, 137, 160, 170, 171, 200, 138, 150, 151, 152, 153, 172, 173, 176, 178, 177, 179 };
+                                    EnableDisableMeterMulti(MeterId_array, true, false);
 
                                     outstr = String.Format(Properties.Resources.CONFIGURAZIONE_GM_COMPLETATA);
                                     _listBoxInfo.Items.Add(outstr);
@@ -503,8 +502,7 @@ namespace FenvoLinManagerTool
                         // search and the closing SetMeterEnabledState call inside
                         // EnableDisableMeter. ShowInfo is false, so EnableDisableMeter itself
                         // shows no boxes.
-                        bool enable = false;
-                        EnableDisableMeter(MeterId, enable, false);
+                        EnableDisableMeter(MeterId, false, false);
                         CfgModified = true;
                     }
                 }
@@ -933,9 +931,8 @@ namespace FenvoLinManagerTool
 
                                 string fwinfostr = "";
                                 string[] meters;
-                                // 1 is only the starting value; GetFwInfo assigns hw_type on every
-                                // path.
-                                byte hw_type = 1;
+                                // GetFwInfo assigns hw_type on every path.
+                                byte hw_type = (byte)FenvoLin.HARDWARE_TYPE_ID.STD_TYPE;
 
                                 if (GetFwInfo(out fwinfostr, out meters, out hw_type, false) > 0)
                                 {
@@ -951,21 +948,18 @@ namespace FenvoLinManagerTool
                                     outstr = String.Format("Aggiornamento eseguito con successo");
                                     MessageBox.Show(this, outstr, "Aggiornamento", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     string hw_str = "";
-                                    // This switch uses the literal codes 1 to 4 where the other
-                                    // switches use HARDWARE_TYPE_ID members. Keep the labels of
-                                    // both in step.
                                     switch (hw_type)
                                     {
-                                        case 1:
+                                        case (byte)FenvoLin.HARDWARE_TYPE_ID.STD_TYPE:
                                             hw_str = " ( STD )";
                                             break;
-                                        case 2:
+                                        case (byte)FenvoLin.HARDWARE_TYPE_ID.PRO_TYPE:
                                             hw_str = " ( PRO )";
                                             break;
-                                        case 3:
+                                        case (byte)FenvoLin.HARDWARE_TYPE_ID.OPI_TYPE:
                                             hw_str = " ( OPI )";
                                             break;
-                                        case 4:
+                                        case (byte)FenvoLin.HARDWARE_TYPE_ID.OPI_TYPE32:
                                             hw_str = " ( OPI32 )";
                                             break;
                                         default:
@@ -1207,7 +1201,7 @@ namespace FenvoLinManagerTool
         /// Lists the SSID lines the device reports, one list item each. Search failures are handled
         /// as in GetFwInfo.
         /// </summary>
-        public int ShowtSSID(bool ShowMessages)
+        public int ShowSSID(bool ShowMessages)
         {
             int retval = 0;
 
@@ -1248,7 +1242,7 @@ namespace FenvoLinManagerTool
 
                 string[] ssid;
 
-                retval = m_selectedDevice.GtwHidGetSSIDnfo(out ssid);
+                retval = m_selectedDevice.GtwHidGetSSIDInfo(out ssid);
                 if (retval <= 0)
                 {
                     LastError = m_selectedDevice.myDwnDataGtw.LastError;
@@ -1590,7 +1584,7 @@ namespace FenvoLinManagerTool
             return;
         }
 
-        private void informazioniFWToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void informazioniFWToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DisplayFwInfo();
         }
@@ -2028,7 +2022,7 @@ namespace FenvoLinManagerTool
             EnaDisaButton(true);
         }
 
-        private void btnGenericUpdate_Click_1(object sender, EventArgs e)
+        private void btnGenericUpdate_Click(object sender, EventArgs e)
         {
             UpdateGeneric();
         }
@@ -2651,16 +2645,16 @@ namespace FenvoLinManagerTool
         /// Works like EnableDisableMeter for several ids and stops at the first failure. Ids before
         /// the failing one stay changed, and the closing call is skipped.
         /// </summary>
-        private void EnableDisableMeterMulti(int[] MeterId_arrary, bool enable, bool ShowInfo)
+        private void EnableDisableMeterMulti(int[] MeterId_array, bool enable, bool ShowInfo)
         {
             string outstr = "";
 
             // The names EnableDisableMeter gives the same ids.
-            string meter_name = string.Join(", ", MeterId_arrary.Select(id => id == (int)Utility.MeterID.LIFESCAN_ONETOUCH ? "LifeScan"
+            string meter_name = string.Join(", ", MeterId_array.Select(id => id == (int)Utility.MeterID.LIFESCAN_ONETOUCH ? "LifeScan"
                 : id == (int)Utility.MeterID.WELLION_GALILEO || id == (int)Utility.MeterID.WELLION_LUNA_DUO ? "Wellion" : "").Where(n => n != "").Distinct());
-            for (int i = 0; i < MeterId_arrary.Length; i++)
+            for (int i = 0; i < MeterId_array.Length; i++)
             {
-                int MeterId = MeterId_arrary[i];
+                int MeterId = MeterId_array[i];
 
                 if (SetMeterEnabledState(MeterId, enable) <= 0)
                 {
@@ -2714,8 +2708,8 @@ namespace FenvoLinManagerTool
         private void abilitaToolStripMenuItemWellion_Click(object sender, EventArgs e)
         {
             bool enable = ((ToolStripMenuItem)sender).Tag.ToString() == "0";
-            int[] MeterId_arrary = { (int)Utility.MeterID.WELLION_GALILEO, (int)Utility.MeterID.WELLION_LUNA_DUO };
-            EnableDisableMeterMulti(MeterId_arrary, enable, true);
+            int[] MeterId_array = { (int)Utility.MeterID.WELLION_GALILEO, (int)Utility.MeterID.WELLION_LUNA_DUO };
+            EnableDisableMeterMulti(MeterId_array, enable, true);
         }
 
         private void menariniGlucoMenToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2898,11 +2892,11 @@ namespace FenvoLinManagerTool
 
         private void scanSSIDToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowtSSID(true);
+            ShowSSID(true);
 
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void wellionGALILEOBTEToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ScaricaWellionGALILEOBTE();
         }
@@ -2964,7 +2958,7 @@ namespace FenvoLinManagerTool
             this.AnDABITestDevListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.bayerContourToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.bayerContourHIDToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.rocheBLEToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.farsudIControlGToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.picSolutionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.picSafeGlucoMonitorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -3019,7 +3013,7 @@ namespace FenvoLinManagerTool
             this.radioBtnMassStorage = new System.Windows.Forms.RadioButton();
             this.buttonUpgrFW = new System.Windows.Forms.Button();
             this.picBoxLogoGM = new System.Windows.Forms.PictureBox();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.wellionGALILEOBTEToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStripSelection.SuspendLayout();
             this.menuStrip1.SuspendLayout();
             this.panelAdmin.SuspendLayout();
@@ -3123,7 +3117,7 @@ namespace FenvoLinManagerTool
             this.informazioniFWToolStripMenuItem.Name = "informazioniFWToolStripMenuItem";
             this.informazioniFWToolStripMenuItem.Size = new System.Drawing.Size(251, 26);
             this.informazioniFWToolStripMenuItem.Text = "&Informazioni FW";
-            this.informazioniFWToolStripMenuItem.Click += new System.EventHandler(this.informazioniFWToolStripMenuItem_Click_1);
+            this.informazioniFWToolStripMenuItem.Click += new System.EventHandler(this.informazioniFWToolStripMenuItem_Click);
             // 
             // cercaFenvoLinDriveToolStripMenuItem
             // 
@@ -3189,7 +3183,7 @@ namespace FenvoLinManagerTool
             this.sanofiUSBToolStripMenuItem,
             this.rocheMobileToolStripMenuItem,
             this.lifeScanOneTouchToolStripMenuItem,
-            this.toolStripMenuItem2,
+            this.wellionGALILEOBTEToolStripMenuItem,
             this.wellionGALILEOToolStripMenuItem,
             this.menariniGlucoMenToolStripMenuItem,
             this.foraG31ToolStripMenuItem,
@@ -3203,7 +3197,7 @@ namespace FenvoLinManagerTool
             this.AnDABITestDevListToolStripMenuItem,
             this.bayerContourToolStripMenuItem,
             this.bayerContourHIDToolStripMenuItem,
-            this.toolStripMenuItem1,
+            this.rocheBLEToolStripMenuItem,
             this.farsudIControlGToolStripMenuItem,
             this.picSolutionToolStripMenuItem,
             this.iSENSEToolStripMenuItem,
@@ -3368,13 +3362,13 @@ namespace FenvoLinManagerTool
             this.bayerContourHIDToolStripMenuItem.Text = "Bayer Contour HID";
             this.bayerContourHIDToolStripMenuItem.Click += new System.EventHandler(this.ScaricaGenToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem1
+            // rocheBLEToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(287, 26);
-            this.toolStripMenuItem1.Tag = "62";
-            this.toolStripMenuItem1.Text = "Roche BLE";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.ScaricaGenToolStripMenuItem_Click);
+            this.rocheBLEToolStripMenuItem.Name = "rocheBLEToolStripMenuItem";
+            this.rocheBLEToolStripMenuItem.Size = new System.Drawing.Size(287, 26);
+            this.rocheBLEToolStripMenuItem.Tag = "62";
+            this.rocheBLEToolStripMenuItem.Text = "Roche BLE";
+            this.rocheBLEToolStripMenuItem.Click += new System.EventHandler(this.ScaricaGenToolStripMenuItem_Click);
             // 
             // farsudIControlGToolStripMenuItem
             // 
@@ -3779,7 +3773,7 @@ namespace FenvoLinManagerTool
             this.btnGenericUpdate.TabIndex = 59;
             this.btnGenericUpdate.Text = "Aggiornamento generico";
             this.btnGenericUpdate.UseVisualStyleBackColor = true;
-            this.btnGenericUpdate.Click += new System.EventHandler(this.btnGenericUpdate_Click_1);
+            this.btnGenericUpdate.Click += new System.EventHandler(this.btnGenericUpdate_Click);
             // 
             // groupBoxAggiorna
             // 
@@ -3858,12 +3852,12 @@ namespace FenvoLinManagerTool
             this.picBoxLogoGM.TabIndex = 59;
             this.picBoxLogoGM.TabStop = false;
             // 
-            // toolStripMenuItem2
+            // wellionGALILEOBTEToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(287, 26);
-            this.toolStripMenuItem2.Text = "Wellion GALILEO BTE";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.wellionGALILEOBTEToolStripMenuItem.Name = "wellionGALILEOBTEToolStripMenuItem";
+            this.wellionGALILEOBTEToolStripMenuItem.Size = new System.Drawing.Size(287, 26);
+            this.wellionGALILEOBTEToolStripMenuItem.Text = "Wellion GALILEO BTE";
+            this.wellionGALILEOBTEToolStripMenuItem.Click += new System.EventHandler(this.wellionGALILEOBTEToolStripMenuItem_Click);
             // 
             // MainForm
             // 
@@ -3977,7 +3971,7 @@ namespace FenvoLinManagerTool
         private System.Windows.Forms.ToolStripMenuItem beGlicUSBToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem goGlicBLEToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem beGlicBLEToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem rocheBLEToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem foraBLEABITestToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem AnDABITestToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem AnDABITestDevListToolStripMenuItem;
@@ -3989,6 +3983,6 @@ namespace FenvoLinManagerTool
         private System.Windows.Forms.ToolStripMenuItem biosevenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem oroToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem oroHR24StripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem wellionGALILEOBTEToolStripMenuItem;
     }
 }
