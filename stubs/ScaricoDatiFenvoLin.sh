@@ -9,8 +9,8 @@ work=${FENVOLIN_WORK:-$top/run}
 mkdir -p "$work"
 [ -f "$work/ETCS.ini" ] || printf '[General]\nDbServer=.\nDbNome=ETWeb\nProgramPath=%s/\nDataPath=%s/\nSQLSecurity=1\n' "$work" "$work" > "$work/ETCS.ini"
 [ -f "$work/Dbserver.dat" ] || printf 'FenvoLin\n0\n0\n\n' > "$work/Dbserver.dat"
-[ -f "$work/ETWeb.db" ] || cat "$top/005_ScaricoDatiFenvoLin/schema/SqlServer.sql" "$top/stubs/sample-patient.sql" | sqlite3 "$work/ETWeb.db"
+[ -f "$work/ETWeb.db" ] || cat "$top/ScaricoDatiFenvoLin/schema/SqlServer.sql" "$top/stubs/sample-patient.sql" | sqlite3 "$work/ETWeb.db"
 [ -f "$work/gateway.json" ] || cp "$top/stubs/DownloadDataGtw/gateway-sample.json" "$work/gateway.json"
 export USERPROFILE="$work" SYMENIX_DB_DIR="$work" FENVOLIN_GATEWAY="${FENVOLIN_GATEWAY:-$work/gateway.json}" MONO_IOMAP=all
 if [ $# -eq 0 ]; then set -- 1 1 1; fi
-exec mono "$top/005_ScaricoDatiFenvoLin/bin/Debug/net48/ScaricoDatiFenvoLin.exe" "$@"
+exec mono "$top/ScaricoDatiFenvoLin/bin/Debug/net48/ScaricoDatiFenvoLin.exe" "$@"

@@ -59,7 +59,7 @@ namespace ScaricoDatiFenvoLin
         #endregion
 
         #region  METODI E FUNZIONI
-        // Contructor
+        // Constructor
         public MainScaricoGM(Int32 idCentro, Int32 idLogin, Int32 idAnagrafica)
         {
             DatiBaseUser Us = new DatiBaseUser(idLogin);
@@ -147,7 +147,7 @@ namespace ScaricoDatiFenvoLin
         // conferme se cambiare l'ora dello strumento
         // conferma di correggere o meno i dati
         // data dalla quale correggere i dati
-        private void SD_OnDisallineamentoOra(DateTime DataOraStrumento, DateTime PrimoDato, DateTime UltimoDato, ref Boolean Cancel, ref Boolean CambiaOraStrumento, ref Boolean CorreggiDati, ref Boolean CorreggiDatiDattaData, ref DateTime CorreggiDallaData)
+        private void SD_OnDisallineamentoOra(DateTime DataOraStrumento, DateTime PrimoDato, DateTime UltimoDato, ref Boolean Cancel, ref Boolean CambiaOraStrumento, ref Boolean CorreggiDati, ref Boolean CorreggiDatiDallaData, ref DateTime CorreggiDallaData)
         {
             // The dialog is disposed when the using block ends, after its results have been copied
             // into the ref arguments.
@@ -165,7 +165,7 @@ namespace ScaricoDatiFenvoLin
                     CambiaOraStrumento = frmA.CambiaOrarioStrumento;
                     CorreggiDati = frmA.CorreggiOrari;
                     CorreggiDallaData = frmA.DataCorrezione;
-                    CorreggiDatiDattaData = frmA.CorreggiDatiDallaData;
+                    CorreggiDatiDallaData = frmA.CorreggiDatiDallaData;
                 }
             }
         }

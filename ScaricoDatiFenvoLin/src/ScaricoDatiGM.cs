@@ -20,7 +20,7 @@ namespace ScaricoDatiFenvoLin
         public event System.EventHandler<CustomEventArgs<DeviceInfo>> DeviceFound;
         public event System.EventHandler<CustomEventArgs<string>> AvvisiStatoScarico;
 
-        public delegate void DisallineamentoOra(DateTime DataOraStrumento, DateTime PrimoDato, DateTime UltimoDato, ref bool Cancel, ref bool CambiaOraStrumento, ref bool CorreggiDati, ref bool CorreggiDatiDattaData, ref DateTime CorreggiDallaData);
+        public delegate void DisallineamentoOra(DateTime DataOraStrumento, DateTime PrimoDato, DateTime UltimoDato, ref bool Cancel, ref bool CambiaOraStrumento, ref bool CorreggiDati, ref bool CorreggiDatiDallaData, ref DateTime CorreggiDallaData);
         public event DisallineamentoOra OnDisallineamentoOra;
 
         public delegate void VerificaDati(ref bool ScaricaTuttiDati, DateTime UltimoValoreDB, DateTime PrimoValoreStrumento, DateTime UltimoValoreStrumento, ref bool Cancel);
