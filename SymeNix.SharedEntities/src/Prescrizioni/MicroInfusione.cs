@@ -84,7 +84,7 @@ namespace SymeNix.SharedEntities.Prescrizioni
                     short tsDa = 0, tsA = 0;
                     // Equal start and end means a full day: rate 0.5 gives 12 units.
                     if (OraDa == OraA)
-                        return (Double?)Math.Round((double)(Valore * 24), 3);
+                        return Math.Round((double)(Valore * 24), 3);
                        
 
                     // A slot crossing midnight is extended by 1440 minutes, e.g. 1320 to 120
@@ -106,12 +106,12 @@ namespace SymeNix.SharedEntities.Prescrizioni
                     {
                         return null;
                     }
-                    // Span in minutes, despite the name; dividing by 60 turns rate per hour into
-                    // units, e.g. 0.8 over 240 minutes gives 3.2.
-                    var hours = (tsA - tsDa);
-                    var result = Valore * hours;
+                    // Span in minutes; dividing by 60 turns rate per hour into units, e.g. 0.8 over
+                    // 240 minutes gives 3.2.
+                    var minutes = (tsA - tsDa);
+                    var result = Valore * minutes;
 
-                    return (double?)Math.Round((double)(result / 60), 3);
+                    return Math.Round((double)(result / 60), 3);
 
                 }
 
