@@ -91,7 +91,7 @@ namespace DorsaLio
 			// Create output destinazione
 			using (FileStream destinazione = new FileStream(strDestinazione, FileMode.Create))
 			{
-				int num = 0, intRead = 0;
+				int letti = 0, intRead = 0;
 				byte[] arrBuf = new byte[1024];
 		
 				RijndaelManaged rmCrypto = new RijndaelManaged();
@@ -105,9 +105,9 @@ namespace DorsaLio
 				do
 				{
 					// Use the CryptoStream out instance to encrypt when writing
-					num=sorgente.Read(arrBuf, 0, 1024);
-					cs.Write(arrBuf,0,num);
-					intRead+=num; // Update the total bytes read
+					letti=sorgente.Read(arrBuf, 0, 1024);
+					cs.Write(arrBuf,0,letti);
+					intRead+=letti; // Update the total bytes read
 				}
 				while(intRead< sorgente.Length);
 			
@@ -127,7 +127,7 @@ namespace DorsaLio
 			// Create output destinazione
 			using (FileStream destinazione = new FileStream(strDestinazione, FileMode.Create))
 			{
-				int num = 0, intRead = 0;
+				int letti = 0, intRead = 0;
 				byte[] arrBuf = new byte[1024];
 		
 				RijndaelManaged rmCrypto = new RijndaelManaged();
@@ -141,9 +141,9 @@ namespace DorsaLio
 				do
 				{
 					// Use the CryptoStream out instance to decrypt when writing
-					num=sorgente.Read(arrBuf, 0, 1024);
-					cs.Write(arrBuf,0,num);
-					intRead+=num; // Update the total bytes read
+					letti=sorgente.Read(arrBuf, 0, 1024);
+					cs.Write(arrBuf,0,letti);
+					intRead+=letti; // Update the total bytes read
 				}
 				while(intRead< sorgente.Length);
 			

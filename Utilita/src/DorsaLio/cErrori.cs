@@ -8,8 +8,8 @@ namespace DorsaLio
 	/// </summary>
 	public class cErrore
 	{
-		private int _mumErrore=0;
-		public int NumError {get{return _mumErrore;}}
+		private int _numErrore=0;
+		public int NumError {get{return _numErrore;}}
 
 		private string _descErrore="";
 		public string Descrizione {get{return  _descErrore;}}
@@ -22,7 +22,7 @@ namespace DorsaLio
 
 		public cErrore(int NumeroErrore,string Descrizione)
 		{
-			this._mumErrore=NumeroErrore;
+			this._numErrore=NumeroErrore;
 			this._descErrore=Descrizione;
 		}
 

@@ -54,12 +54,12 @@ namespace DorsaLio
 				if (strStringa == string.Empty)
 					return string.Empty;
 				
-				string c = strStringa;
-				int pos = c.IndexOf('\0');
+				string strRes = strStringa;
+				int pos = strRes.IndexOf('\0');
 				if (pos >= 0)
-					c = strStringa.Substring(0, pos);
+					strRes = strStringa.Substring(0, pos);
 
-				return c;
+				return strRes;
 			}
 			catch 
 			{
@@ -138,7 +138,7 @@ namespace DorsaLio
 			
 			try
 			{
-				string c=new string('\0',255);// Create a buffer
+				string lpProfileDir=new string('\0',255);// Create a buffer
 				int hToken=0;
 				int Length=255;
 
@@ -153,14 +153,14 @@ namespace DorsaLio
 				if (OpenProcessToken(hProcess,TOKEN_QUERY,ref hToken)==0)
 					return string.Empty;              
 				
-				int esito=GetUserProfileDirectory(hToken,c,ref Length);
+				int esito=GetUserProfileDirectory(hToken,lpProfileDir,ref Length);
 				CloseHandle(hToken);
 				if (esito==0)
 					return string.Empty;
 		
 
-				c=StripTerminator(c);  
-				return (c);
+				lpProfileDir=StripTerminator(lpProfileDir);  
+				return (lpProfileDir);
 			} 
 			catch 
 			{
@@ -171,23 +171,23 @@ namespace DorsaLio
 
 		public static string CodificaPassword(string pwd)
 		{
-			string x;
+			string pass;
 			char ch;
 			string res="";
             
 			/* Make it case insensitive by forcing to upper */
-			x = pwd.ToUpper().Trim();
-			int len = x.Length;
+			pass = pwd.ToUpper().Trim();
+			int len = pass.Length;
 			for (int ind = 1; ind <= len;ind++)
 			{
-				ch = Convert.ToChar(x.Substring(0, 1));
-				x = x.Substring(1, (x.Length - 1));
-				int j = Convert.ToInt32(ch) + 5 + ind;
+				ch = Convert.ToChar(pass.Substring(0, 1));
+				pass = pass.Substring(1, (pass.Length - 1));
+				int ctControllo = Convert.ToInt32(ch) + 5 + ind;
 
 	
-				if (j < 1 || j > 255)
-					j = 42; // Convert set to *
-				ch = Convert.ToChar(j);
+				if (ctControllo < 1 || ctControllo > 255)
+					ctControllo = 42; // Convert set to *
+				ch = Convert.ToChar(ctControllo);
 				res += ch.ToString();
 			}
     		return res;
@@ -195,15 +195,15 @@ namespace DorsaLio
 
 		public static string DecodificaPassword(string pwd)
 		{
-			string x;
+			string pass;
 			char ch;
 			string res=string.Empty;
 
-			x = pwd;
+			pass = pwd;
 			for (int ind = 1;ind <= (pwd.Length); ind++)
 			{
-				ch = Convert.ToChar(x.Substring(0, 1));
-				x = x.Substring(1, (x.Length - 1));
+				ch = Convert.ToChar(pass.Substring(0, 1));
+				pass = pass.Substring(1, (pass.Length - 1));
 				ch = Convert.ToChar(Convert.ToInt32(ch) - 5 - (ind));
 				res += ch.ToString();
 			}
