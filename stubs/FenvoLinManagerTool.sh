@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts 004 against the gateway stand-in: FENVOLIN_GATEWAY is the copy of the gateway sample in
+# Starts FenvoLinManagerTool against the gateway stand-in: FENVOLIN_GATEWAY is the copy of the gateway sample in
 # the working folder ($FENVOLIN_WORK, default run/ beside this repository's folders), made once.
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)

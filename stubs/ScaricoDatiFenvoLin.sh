@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts 005 against the stand-ins, in a working folder ($FENVOLIN_WORK, default run/ beside this
+# Starts ScaricoDatiFenvoLin against the stand-ins, in a working folder ($FENVOLIN_WORK, default run/ beside this
 # repository's folders) that it prepares once: ETCS.ini and Dbserver.dat (SQL Server, TipoDB 0), the
 # SQLite database ETWeb.db from the shipped schema with the sample patient, and a copy of the
 # gateway sample. Arguments: IDCENTRO IDLOGIN IDANA (default 1 1 1).

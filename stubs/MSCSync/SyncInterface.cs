@@ -1,6 +1,6 @@
 /*
  * Stand-in for MSCSync.dll, the client of the MSC Pazienti exchange service, which cannot be had
- * here (see README). 005 loads it from its own folder through reflection and calls DeactivateUser.
+ * here (see README). ScaricoDatiFenvoLin loads it from its own folder through reflection and calls DeactivateUser.
  * The deactivation is recorded as a line "time address IdAna" in the file named by the environment
  * variable MSCSYNC_LOG (else MSCSync.log in the current folder).
  */

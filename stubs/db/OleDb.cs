@@ -1,8 +1,8 @@
 /*
  * Stand-in for OLE DB (System.Data.OleDb) with the Jet (Access) and OraOLEDB (Oracle) providers,
- * as 005's ScaricoDatiDbMDB and ScaricoDatiDbORA use them: Jet's "Data Source=PATH" opens the
+ * as ScaricoDatiFenvoLin's ScaricoDatiDbMDB and ScaricoDatiDbORA use them: Jet's "Data Source=PATH" opens the
  * SQLite file PATH; Oracle's "Data Source=NAME" opens NAME.db in $SYMENIX_DB_DIR (else the current
- * folder), through SqliteStandIn.cs. Parameters bind by position, as in OLE DB. Compiled into 005
+ * folder), through SqliteStandIn.cs. Parameters bind by position, as in OLE DB. Compiled into ScaricoDatiFenvoLin
  * only on systems other than Windows.
  */
 using System.Data.Common;

@@ -1,7 +1,7 @@
 /*
- * Stand-in for SQL Server's client (System.Data.SqlClient), as 005's ScaricoDatiDbSql uses it:
+ * Stand-in for SQL Server's client (System.Data.SqlClient), as ScaricoDatiFenvoLin's ScaricoDatiDbSql uses it:
  * "database=NAME" opens NAME.db in $SYMENIX_DB_DIR (else the current folder) through
- * SqliteStandIn.cs. Compiled into 005 only on systems other than Windows.
+ * SqliteStandIn.cs. Compiled into ScaricoDatiFenvoLin only on systems other than Windows.
  */
 using System.Data;
 using System.Data.Common;

@@ -2,7 +2,7 @@
  * Stand-in for SQL Server, Access (Jet) and Oracle, which cannot be had on this machine (see
  * README): the part shared by the System.Data.SqlClient and System.Data.OleDb classes in this
  * folder. Each command goes to a SQLite file through Mono.Data.Sqlite, after a small translation of
- * the dialect 005 uses. Compiled into 005 only on systems other than Windows.
+ * the dialect ScaricoDatiFenvoLin uses. Compiled into ScaricoDatiFenvoLin only on systems other than Windows.
  */
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the Windows API functions that 001 cGenerale and 007 Generale call through
+ * Stand-in for the Windows API functions that DatiComuni cGenerale and Utilita Generale call through
  * kernel32, advapi32 and userenv (see README). Built as libwin32.so and reached through the
  * dllmap entries of DatiComuni.dll.config and Utilita.dll.config on systems other than Windows.
  * Strings are UTF-16 (CharSet.Unicode, the ...W entry points); INI files are real text files.

@@ -10,7 +10,7 @@ namespace FenvoLin.Tests
 {
     /// <summary>
     /// A database of one backend (TipoDB 0 SQL Server, 1 Access, 2 Oracle) made from the schema
-    /// that ships with 005, reached through the connection string 001 builds for that TipoDB.
+    /// that ships with ScaricoDatiFenvoLin, reached through the connection string DatiComuni builds for that TipoDB.
     /// </summary>
     public sealed class TestDb : IDisposable
     {

@@ -19,23 +19,23 @@ namespace FenvoLin.Tests
         [Theory, InlineData(0), InlineData(1), InlineData(2)]
         public void Download_StoresReadingsNotesMarkerAndMeterCode(int tipoDB)
         {
-            using (var p = new Program005(tipoDB))
+            using (var p = new ScaricoDatiFenvoLinSetup(tipoDB))
             using (MainScaricoGM form = p.Open())
             {
                 p.Db.Exec("UPDATE AnagDati SET IDMeter='sn100 ' WHERE IdAna=1");
-                Assert.True(Program005.Scarica(form) > 0);
+                Assert.True(ScaricoDatiFenvoLinSetup.Scarica(form) > 0);
                 Assert.Equal(7L, p.Db.Num(Readings));
                 Assert.Equal("2026-12-12 19:45:00", p.Db.Scalar("SELECT MAX(Data) FROM AutoControlloDati WHERE IDDato=55 AND IdMeter='SN100' AND IdAna=1"));
                 Assert.Equal(tipoDB == 1 ? 0L : 1L, p.Db.Num("SELECT COUNT(*) FROM AutoControlloNote WHERE Testo='dopo pranzo'"));
                 Assert.Equal("SN100", p.Db.Scalar("SELECT IDMeter FROM AnagDati WHERE IdAna=1"));
-                Assert.Contains("Fine scarico", Program005.Get<ListBox>(form, "_listBoxScarico").Items.Cast<string>());
+                Assert.Contains("Fine scarico", ScaricoDatiFenvoLinSetup.Get<ListBox>(form, "_listBoxScarico").Items.Cast<string>());
             }
         }
 
         [Theory, InlineData("cancel"), InlineData("clock"), InlineData("all"), InlineData("from")]
         public void ClockOff_AlertDateDecides(string answer)
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             using (MainScaricoGM form = p.Open())
             using (new Dialogs(Dialogs.Form<frmAlertDate>(f =>
             {
@@ -47,7 +47,7 @@ namespace FenvoLin.Tests
             })))
             {
                 p.Gtw(s => s["attached"]["clockOffsetMinutes"] = -60);
-                int res = Program005.Scarica(form);
+                int res = ScaricoDatiFenvoLinSetup.Scarica(form);
                 if (answer == "cancel")
                 {
                     Assert.Equal(0, res);
@@ -65,22 +65,22 @@ namespace FenvoLin.Tests
         [Fact]
         public void Patient_AutomaticOnlyForAUniqueMatchingMeter()
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             using (MainScaricoGM form = p.Open())
             {
                 p.Db.Exec("UPDATE AnagDati SET IDMeter='SN100' WHERE IdAna=2");
                 using (var answers = new Dialogs(Dialogs.Box("No")))
                 {
-                    Assert.Equal(0, Program005.Scarica(form));
+                    Assert.Equal(0, ScaricoDatiFenvoLinSetup.Scarica(form));
                     Assert.Equal(0, answers.Pending);
                 }
-                Assert.Equal("Scarico dati annullato", Program005.Get<ScaricoDatiGM>(form, "SD").LastError);
+                Assert.Equal("Scarico dati annullato", ScaricoDatiFenvoLinSetup.Get<ScaricoDatiGM>(form, "SD").LastError);
                 Assert.Equal(0L, p.Db.Num(Readings));
 
                 p.Db.Exec("UPDATE AnagDati SET IDMeter=NULL");
                 using (var answers = new Dialogs(Dialogs.Box("Yes")))
                 {
-                    Assert.True(Program005.Scarica(form) > 0);
+                    Assert.True(ScaricoDatiFenvoLinSetup.Scarica(form) > 0);
                     Assert.Equal(0, answers.Pending);
                 }
                 Assert.Equal(7L, p.Db.Num(Readings));
@@ -91,12 +91,12 @@ namespace FenvoLin.Tests
         [Fact]
         public void AlreadyPresent_WhenTheNewestReadingIsTheLastDownload()
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             using (MainScaricoGM form = p.Open())
             using (var answers = new Dialogs(Dialogs.Box("OK")))
             {
                 p.Db.Exec("INSERT INTO AutoControlloDati (IdAna,IDRec,IdMeter,Data,IDDato,Valore,IdOrigine) VALUES (1,0,'SN100','2026-12-12 19:45:00',55,0,0)");
-                Assert.Equal(0, Program005.Scarica(form));
+                Assert.Equal(0, ScaricoDatiFenvoLinSetup.Scarica(form));
                 Assert.Equal(0, answers.Pending);
                 Assert.Equal(0L, p.Db.Num(Readings));
             }
@@ -105,34 +105,34 @@ namespace FenvoLin.Tests
         [Theory, InlineData("tutti"), InlineData("nuovi"), InlineData("annulla")]
         public void OlderThanLastDownload_AlertValoriDecides(string answer)
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             using (MainScaricoGM form = p.Open())
             using (var answers = new Dialogs(Dialogs.Form<frmAlertValori>(f =>
                 (answer == "tutti" ? f.btTutti : answer == "nuovi" ? f.btNuovi : f.btAnnulla).PerformClick())))
             {
                 p.Db.Exec("INSERT INTO AutoControlloDati (IdAna,IDRec,IdMeter,Data,IDDato,Valore,IdOrigine) VALUES (1,0,'SN100','2026-12-13 08:00:00',55,0,0)");
-                int res = Program005.Scarica(form);
+                int res = ScaricoDatiFenvoLinSetup.Scarica(form);
                 Assert.Equal(0, answers.Pending);
                 Assert.Equal(answer == "tutti" ? 7L : 0L, p.Db.Num(Readings));
                 // Nothing new saved is no success.
                 Assert.Equal(answer == "tutti", res > 0);
                 if (answer == "nuovi")
-                    Assert.Equal("Lo strumento non contiene dati nuovi", Program005.Get<ScaricoDatiGM>(form, "SD").LastError);
+                    Assert.Equal("Lo strumento non contiene dati nuovi", ScaricoDatiFenvoLinSetup.Get<ScaricoDatiGM>(form, "SD").LastError);
             }
         }
 
         [Fact]
         public void FutureReadings_AreDroppedAndReported()
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             using (MainScaricoGM form = p.Open())
             {
                 p.Gtw(s => ((Newtonsoft.Json.Linq.JArray)s["attached"]["readings"]).Add(new Newtonsoft.Json.Linq.JObject
                 {
                     ["data"] = DateTime.Now.AddDays(3), ["valore"] = 300, ["idDato"] = 1
                 }));
-                Assert.True(Program005.Scarica(form) > 0);
-                Assert.True(Program005.Get<ScaricoDatiGM>(form, "SD").DateFutureScartate);
+                Assert.True(ScaricoDatiFenvoLinSetup.Scarica(form) > 0);
+                Assert.True(ScaricoDatiFenvoLinSetup.Get<ScaricoDatiGM>(form, "SD").DateFutureScartate);
                 Assert.Equal(7L, p.Db.Num(Readings));
                 Assert.Equal(0L, p.Db.Num("SELECT COUNT(*) FROM AutoControlloDati WHERE Valore=300"));
             }
@@ -141,7 +141,7 @@ namespace FenvoLin.Tests
         [Theory, InlineData(true), InlineData(false)]
         public void DidPatient_ChoosesTheReadingsToSave(bool save)
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             using (MainScaricoGM form = p.Open())
             using (var answers = new Dialogs(Dialogs.Form<frmDatiDid>(f =>
             {
@@ -151,7 +151,7 @@ namespace FenvoLin.Tests
             })))
             {
                 p.Db.Exec("INSERT INTO Telemedicina VALUES (1, 3, 1)");
-                int res = Program005.Scarica(form);
+                int res = ScaricoDatiFenvoLinSetup.Scarica(form);
                 Assert.Equal(0, answers.Pending);
                 Assert.Equal(save, res > 0);
                 Assert.Equal(save ? 5L : 0L, p.Db.Num(Readings));
@@ -162,7 +162,7 @@ namespace FenvoLin.Tests
         [Theory, InlineData("OK"), InlineData("Cancel"), InlineData("same")]
         public void MscExchange_MeterChangeDeactivatesThePatient(string answer)
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             using (MainScaricoGM form = p.Open())
             using (var answers = answer == "same" ? new Dialogs() : answer == "OK" ? new Dialogs(Dialogs.Box("OK")) : new Dialogs(Dialogs.Box("Cancel"), Dialogs.Box("OK")))
             {
@@ -170,7 +170,7 @@ namespace FenvoLin.Tests
                 Environment.SetEnvironmentVariable("MSCSYNC_LOG", log);
                 p.Db.Exec("INSERT INTO ImpostazioniModuli VALUES (136, -1, 1, 'msc.local|opzioni')");
                 p.Db.Exec("INSERT INTO AnagDatiExtra VALUES (1, 1, '" + (answer == "same" ? "sn100" : "OLD1") + "', 0)");
-                int res = Program005.Scarica(form);
+                int res = ScaricoDatiFenvoLinSetup.Scarica(form);
                 Environment.SetEnvironmentVariable("MSCSYNC_LOG", null);
                 Assert.Equal(0, answers.Pending);
                 Assert.Equal(answer != "Cancel", res > 0);
@@ -185,14 +185,14 @@ namespace FenvoLin.Tests
         [Fact]
         public void Program_CancelledDownloadExits2()
         {
-            using (var p = new Program005())
+            using (var p = new ScaricoDatiFenvoLinSetup())
             {
                 System.Drawing.Point scarica = p.Places("bScarica")[0];
                 p.Db.Exec("INSERT INTO AutoControlloDati (IdAna,IDRec,IdMeter,Data,IDDato,Valore,IdOrigine) VALUES (1,0,'SN100','2026-12-13 08:00:00',55,0,0)");
                 Assert.Equal(2, p.Run("1 1 1", pid =>
                 {
-                    Program005.Click(pid, "Scarico dati FenvoLin", scarica);
-                    Program005.Answer(pid, "Verifica dati", "Escape");
+                    ScaricoDatiFenvoLinSetup.Click(pid, "Scarico dati FenvoLin", scarica);
+                    ScaricoDatiFenvoLinSetup.Answer(pid, "Verifica dati", "Escape");
                 }));
                 Assert.Equal(0L, p.Db.Num(Readings));
             }

@@ -23,7 +23,7 @@ namespace FenvoLin.Tests
         {
             Directory.CreateDirectory(dir);
             gateway = Path.Combine(dir, "gateway.json");
-            File.Copy(Path.Combine(Program005.Bin, "gateway-sample.json"), gateway);
+            File.Copy(Path.Combine(ScaricoDatiFenvoLinSetup.Bin, "gateway-sample.json"), gateway);
             Environment.SetEnvironmentVariable("FENVOLIN_GATEWAY", gateway);
             // One device object serves the process; each test starts without it, as a new run does.
             typeof(MainForm).GetField("m_selectedDevice", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -57,7 +57,7 @@ namespace FenvoLin.Tests
 
         static string[] Lines(MainForm form)
         {
-            return Program005.Get<ListBox>(form, "_listBoxInfo").Items.Cast<object>().Select(x => x.ToString()).ToArray();
+            return ScaricoDatiFenvoLinSetup.Get<ListBox>(form, "_listBoxInfo").Items.Cast<object>().Select(x => x.ToString()).ToArray();
         }
 
         /// <summary>A form that has passed Load (the connection dialog) and its update at Shown.</summary>
@@ -109,17 +109,17 @@ namespace FenvoLin.Tests
                 string source = Path.Combine(dir, "sorgente") + "/", drive = Path.Combine(dir, "drive") + "/";
                 Directory.CreateDirectory(source);
                 Directory.CreateDirectory(drive + "SDGMMED");
-                File.Copy(Path.Combine(Program005.Bin, "ScaricoDatiFenvoLin.exe"), source + "ScaricoDatiFenvoLin.exe");
+                File.Copy(Path.Combine(ScaricoDatiFenvoLinSetup.Bin, "ScaricoDatiFenvoLin.exe"), source + "ScaricoDatiFenvoLin.exe");
                 Assert.True((bool)Call(form, "CheckSwVersion", drive, source));
-                File.Copy(Path.Combine(Program005.Bin, "ScaricoDatiFenvoLin.exe"), drive + "ScaricoDatiFenvoLin.exe");
+                File.Copy(Path.Combine(ScaricoDatiFenvoLinSetup.Bin, "ScaricoDatiFenvoLin.exe"), drive + "ScaricoDatiFenvoLin.exe");
                 Assert.True((bool)Call(form, "CheckSwVersion", drive, source));
-                File.Copy(Path.Combine(Program005.Bin, "FenvoLinManagerTool.exe"), drive + "ScaricoDatiFenvoLin.exe", true);
+                File.Copy(Path.Combine(ScaricoDatiFenvoLinSetup.Bin, "FenvoLinManagerTool.exe"), drive + "ScaricoDatiFenvoLin.exe", true);
                 Assert.False((bool)Call(form, "CheckSwVersion", drive, source));
                 Directory.Delete(drive + "SDGMMED");
                 Assert.True((bool)Call(form, "CheckSwVersion", drive, source));
 
                 // A source from another maker is refused, whatever the drive holds.
-                File.Copy(Path.Combine(Program005.Bin, "Newtonsoft.Json.dll"), source + "ScaricoDatiFenvoLin.exe", true);
+                File.Copy(Path.Combine(ScaricoDatiFenvoLinSetup.Bin, "Newtonsoft.Json.dll"), source + "ScaricoDatiFenvoLin.exe", true);
                 using (var answers = new Dialogs(Dialogs.Box("OK")))
                     Assert.False((bool)Call(form, "CheckSwVersion", drive, source));
                 Assert.Contains("non è valido", Dialogs.Texts.Last());
@@ -141,7 +141,7 @@ namespace FenvoLin.Tests
         {
             using (MainForm form = Started())
             {
-                var list = Program005.Get<ListBox>(form, "_listBoxInfo");
+                var list = ScaricoDatiFenvoLinSetup.Get<ListBox>(form, "_listBoxInfo");
                 list.SelectedIndex = 1;
                 Call(form, "copiaToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(FenvoLinManagerTool.Properties.Resources.CONNESSIONE_GM_INCORSO, Clipboard.GetText().TrimEnd('\r', '\n'));

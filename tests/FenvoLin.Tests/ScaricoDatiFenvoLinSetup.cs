@@ -9,11 +9,11 @@ using ScaricoDatiFenvoLin;
 namespace FenvoLin.Tests
 {
     /// <summary>
-    /// What 005 needs to start, as a user places it: ETCS.ini in the profile folder, Dbserver.dat
+    /// What ScaricoDatiFenvoLin needs to start, as a user places it: ETCS.ini in the profile folder, Dbserver.dat
     /// in ProgramPath, the SQL Server database (a SQLite file from the shipped schema, see TestDb)
     /// and a copy of the gateway sample, whose state a test may change.
     /// </summary>
-    public sealed class Program005 : IDisposable
+    public sealed class ScaricoDatiFenvoLinSetup : IDisposable
     {
         public readonly TestDb Db;
         public readonly string Gateway;
@@ -25,7 +25,7 @@ namespace FenvoLin.Tests
             get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
 
-        public Program005(int tipoDB = 0)
+        public ScaricoDatiFenvoLinSetup(int tipoDB = 0)
         {
             Db = new TestDb(tipoDB);
             File.WriteAllText(Path.Combine(Db.Dir, "ETCS.ini"), "[General]\nDbServer=" + new[] { ".", "ETWeb.mdb", "ORCL" }[tipoDB] +
