@@ -325,10 +325,10 @@ namespace ScaricoDatiFenvoLin
                 }
 
 
-                Paziente _paz = null;
-                // The local _paz hides the field; the field's IdAnagrafica is the patient chosen
-                // at startup and is used only to reload the current record.
-                result = _cnDB.CaricaPaziente(this._paz.IdAnagrafica, out _paz);
+                Paziente pazCorrente = null;
+                // The field's IdAnagrafica is the patient chosen at startup and is used only to
+                // reload the current record.
+                result = _cnDB.CaricaPaziente(_paz.IdAnagrafica, out pazCorrente);
                 if (result < 0)
                 {
                     MessageBox.Show("Errore: " + _cnDB.lastErr, "Scarico dati", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -337,48 +337,48 @@ namespace ScaricoDatiFenvoLin
                 // With no serial from the meter, assignment always needs user confirmation. If the
                 // patient cannot be loaded, none of these branches runs and 0 (cancel) is
                 // returned.
-                if (String.IsNullOrEmpty(m_selectedDevice.SN) && _paz != null)
+                if (String.IsNullOrEmpty(m_selectedDevice.SN) && pazCorrente != null)
                 {
                     //mi e' stato comunicato che bisogna usare questa strada
                     //perche' eliminando l'assegnazione noi assegnamo il seriale dello strumento se strada alternativa
                     //non mettere come abbiamo in altri dispositivi 999999999999
-                    ScaricaPaziente = ConfermaAssegnazionePaziente(_paz);
+                    ScaricaPaziente = ConfermaAssegnazionePaziente(pazCorrente);
                 }
-                else if (_paz != null && String.IsNullOrEmpty(_paz.CodiceMeter))
+                else if (pazCorrente != null && String.IsNullOrEmpty(pazCorrente.CodiceMeter))
                 {
-                    ScaricaPaziente = ConfermaAssegnazionePaziente(_paz);
+                    ScaricaPaziente = ConfermaAssegnazionePaziente(pazCorrente);
                 }
-                else if(_paz != null && !String.IsNullOrEmpty(_paz.CodiceMeter) )
+                else if(pazCorrente != null && !String.IsNullOrEmpty(pazCorrente.CodiceMeter) )
                 {
                     string SN = "";
                     if (!String.IsNullOrEmpty(m_selectedDevice.SN))
                     {
                         SN = m_selectedDevice.SN.Trim().ToUpper();
                     }
-                    string NS = "";
-                    if (!String.IsNullOrEmpty(_paz.CodiceMeter))
+                    string CodiceMeter = "";
+                    if (!String.IsNullOrEmpty(pazCorrente.CodiceMeter))
                     {
-                        NS = _paz.CodiceMeter.Trim().ToUpper();
+                        CodiceMeter = pazCorrente.CodiceMeter.Trim().ToUpper();
                     }
 
                     // Serials are compared trimmed and upper-cased. Automatic assignment happens
                     // only when the serial matches and at most one patient in the centre has this
                     // meter code; otherwise the user must confirm.
-                    if (SN == NS)
+                    if (SN == CodiceMeter)
                     {
                         if (Tot <= 1)
                         {
-                            ScaricaPaziente = _paz.IdAna;
+                            ScaricaPaziente = pazCorrente.IdAna;
                         }
                         else
                         {
-                             ScaricaPaziente = ConfermaAssegnazionePaziente(_paz);
+                             ScaricaPaziente = ConfermaAssegnazionePaziente(pazCorrente);
                         }
 
                     }
                     else
                     {
-                        ScaricaPaziente = ConfermaAssegnazionePaziente(_paz);
+                        ScaricaPaziente = ConfermaAssegnazionePaziente(pazCorrente);
                     }
                 }
 
@@ -477,7 +477,7 @@ namespace ScaricoDatiFenvoLin
                 bool _correggiDati = false;
                 bool _correggiDatiDallaData = false;
                 DateTime _correggiDallaData = new DateTime();
-                DateTime DataOraMsc = DateTime.Now;
+                DateTime DataOraStrumento = DateTime.Now;
                 DatiStrumento[] Dati = null;
 
                 //1) carico i dati dallo strumento
@@ -524,11 +524,11 @@ namespace ScaricoDatiFenvoLin
                 }
 
                 //2) controllo disallineamento tra data ora strumento e MSC
-                Res = m_selectedDevice.GetDataOra(ref DataOraMsc);
+                Res = m_selectedDevice.GetDataOra(ref DataOraStrumento);
                 RaiseStatoScarico(100);
                 // ts is positive when the meter runs behind the PC; it is reused below as the
                 // minutes added to corrected readings.
-                TimeSpan ts = DateTime.Now - DataOraMsc;
+                TimeSpan ts = DateTime.Now - DataOraStrumento;
                 // A gap of up to five minutes in either direction between PC and meter is
                 // tolerated. Beyond that the handler decides whether to cancel, reset the meter
                 // clock or shift the stored readings. OnDisallineamentoOra is invoked without a
@@ -537,7 +537,7 @@ namespace ScaricoDatiFenvoLin
                 {
                     DateTime PrimoDato = m_selectedDevice.PrimoDato();
                     DateTime UltimoDato = m_selectedDevice.UltimoDato();
-                    OnDisallineamentoOra(DataOraMsc, PrimoDato, UltimoDato, ref _cancel, ref _cambiaOra, ref _correggiDati, ref _correggiDatiDallaData, ref _correggiDallaData);
+                    OnDisallineamentoOra(DataOraStrumento, PrimoDato, UltimoDato, ref _cancel, ref _cambiaOra, ref _correggiDati, ref _correggiDatiDallaData, ref _correggiDallaData);
                     if (_cancel)
                     {
                         return 0;
